@@ -1,0 +1,1 @@
+-- tables that the API stand-in (stubs/) keeps in the registry database (placeholder)

@@ -1,0 +1,2 @@
+-- account-set template (placeholder)
+create table if not exists sys_param(ID integer primary key);
