@@ -9,7 +9,7 @@ using peltaNor.System;
 
 namespace branoNo
 {
-	public class Pub
+	public class Pub : yPub.Pub
 	{
 		public static string Health(string url, string Server, string Port, string LogID, string LogPass, string DB)
 		{

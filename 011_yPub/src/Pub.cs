@@ -987,6 +987,11 @@ namespace yPub
             return result;
         }
 
+        public ArrayList GetArrayList(string sql)
+        {
+            return GetArrayList(sql, null);
+        }
+
         public ArrayList GetArrayList(string sql, SQLiteParameter[] parameters)
         {
             SQLiteConnection conn = new SQLiteConnection();
@@ -1025,6 +1030,11 @@ namespace yPub
         }
 
 
+
+        public List<int> GetIntList(string sql)
+        {
+            return GetIntList(sql, null);
+        }
 
         public List<int> GetIntList(string sql, SQLiteParameter[] parameters)
         {

@@ -26,6 +26,7 @@ namespace yUtil
             req.Method = method;
             req.Timeout = 15000;
             req.Headers["Token"] = Pub.Token ?? "";
+            req.Headers["TID"] = Pub.TID.ToString();
             req.Headers["UserName"] = Uri.EscapeDataString(Pub.FUser ?? "");
             req.Headers["Machine"] = Uri.EscapeDataString(Environment.MachineName);
             if (body != null)
@@ -202,6 +203,19 @@ namespace yUtil
             return DataStr(Request("GET", Query(path, p), null));
         }
 
+        public static string HttpJsonGet(string path)
+        {
+            return Request("GET", path, null);
+        }
+
+        /// <summary>
+        /// data 为 true 时为 true
+        /// </summary>
+        public static bool HttpJsonGetBool(string path)
+        {
+            return DataStr(Request("GET", path, null)).ToLower() == "true";
+        }
+
         public static Dictionary<string, object> HttpGetDict(string path)
         {
             return DataDict(Request("GET", path, null));
@@ -249,6 +263,23 @@ namespace yUtil
         public static Dictionary<string, object> HttpPostDict(string path, object data)
         {
             return Envelope(HttpPost(path, data));
+        }
+
+        public static R HttpPostR(string path, object data)
+        {
+            return ToR(HttpPostDict(path, data));
+        }
+
+        public static R HttpPutR(string path, object data)
+        {
+            return ToR(HttpPutDict(path, data));
+        }
+
+        private static R ToR(Dictionary<string, object> dict)
+        {
+            int code;
+            int.TryParse(Convert.ToString(dict.ContainsKey("code") ? dict["code"] : null), out code);
+            return new R { Code = dict.ContainsKey("code") ? code : -1, Msg = dict.ContainsKey("msg") ? Convert.ToString(dict["msg"]) : "", Data = dict.ContainsKey("data") ? dict["data"] : null };
         }
 
         public static string HttpPut(string path, object data)

@@ -739,7 +739,8 @@ namespace branoNo.Basic
                     item.FStatus = 100;
                 }
 
-                // An unknown account type ends the loop. Rows before it stay saved.
+                // An unknown account type stops the import with its message. Rows before it stay
+                // saved.
                 DataRow dr1 = Acctgroup.GetByName(dt.Rows[i]["科目类型"].ToString());
                 if(dr1!=null)
                 {
@@ -747,8 +748,7 @@ namespace branoNo.Basic
                 }
                 else
                 {
-                    MessageBox.Show("科目类型【" + dt.Rows[i]["科目类型"]?.ToString() + "】不存在!");
-                    break;
+                    return "科目类型【" + dt.Rows[i]["科目类型"]?.ToString() + "】不存在!";
                 }
 
                 item.DetailID = ItemDetail.GetDetailIDByDesc(dt.Rows[i]["项目核算"].ToString());

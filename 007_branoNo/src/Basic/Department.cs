@@ -5,6 +5,7 @@ using evriNo;
 using peltaNor;
 using peltaNor.Basic;
 using yPub;
+using yPub.Enums;
 using yUtil;
 
 namespace branoNo.Basic

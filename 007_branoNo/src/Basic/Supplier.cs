@@ -167,8 +167,8 @@ namespace branoNo.Basic
             item.FStatus = 1;
             item.CreateUserID = Pub.FUserID;
             item.UpdateUserID = Pub.FUserID;
-            item.CreateAt = System.DateTime.Now;
-            item.UpdateAt = System.DateTime.Now;
+            item.CreateAt = global::System.DateTime.Now;
+            item.UpdateAt = global::System.DateTime.Now;
             int result = evriNo.Ado.Insert<peltaNor.Basic.Supplier>(item);
             if (result > 0)
             {
@@ -190,7 +190,7 @@ namespace branoNo.Basic
             item.CreateUserID = supplier.CreateUserID;
             item.UpdateUserID = Pub.FUserID;
             item.CreateAt = supplier.CreateAt;
-            item.UpdateAt = System.DateTime.Now;
+            item.UpdateAt = global::System.DateTime.Now;
             int result = evriNo.Ado.Update<peltaNor.Basic.Supplier>(item);
             if (result > 0)
             {
@@ -305,8 +305,8 @@ namespace branoNo.Basic
                 // the current TID.
                 item.Detail = 1;
                 item.FStatus = 1;
-                item.CreateAt = System.DateTime.Now;
-                item.UpdateAt = System.DateTime.Now;
+                item.CreateAt = global::System.DateTime.Now;
+                item.UpdateAt = global::System.DateTime.Now;
                 item.CreateUserID = Pub.FUserID;
                 item.UpdateUserID = Pub.FUserID;
                 evriNo.Ado.Insert(item);

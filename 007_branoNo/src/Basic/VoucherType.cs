@@ -64,9 +64,9 @@ namespace branoNo.Basic
         {
             item.FStatus = 1;
             item.CreateUserID = Pub.FUserID;
-            item.CreateAt = System.DateTime.Now;
+            item.CreateAt = global::System.DateTime.Now;
             item.UpdateUserID = Pub.FUserID;
-            item.UpdateAt = System.DateTime.Now;
+            item.UpdateAt = global::System.DateTime.Now;
             
 
             int result = evriNo.Ado.Insert(item);
@@ -86,7 +86,7 @@ namespace branoNo.Basic
             // Editing always sets the status back to 1.
             item.FStatus = 1;
             item.UpdateUserID = Pub.FUserID;
-            item.UpdateAt = System.DateTime.Now;
+            item.UpdateAt = global::System.DateTime.Now;
             int result = evriNo.Ado.Update<peltaNor.Basic.VoucherType>(item);
             if (result > 0)
             {

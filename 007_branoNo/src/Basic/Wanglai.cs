@@ -15,7 +15,7 @@ namespace branoNo.Basic
         /// Imports trading partners from a sheet that must have 代码 and 名称 columns; 助记码 is optional.
         /// Returns "" on success, otherwise a message.
         /// </summary>
-        public static string Import(System.Data.DataTable dt)
+        public static string Import(global::System.Data.DataTable dt)
         {
             if (!dt.Columns.Contains("代码") || !dt.Columns.Contains("名称"))
             {

@@ -46,7 +46,7 @@ namespace branoNo.Finance
             {
                 //检查凭证断号
                 sql = "select * from fin_voucher where tid=" + Pub.TID.ToString() + " and year=" + CurrentYear + " and period=" + CurrentPeriod + " group by code";
-                Voucher[] vchs = Ado.List<Voucher>(sql).ToArray();
+                peltaNor.Finance.Voucher[] vchs = Ado.List<peltaNor.Finance.Voucher>(sql).ToArray();
                 int coct = vchs.Length;
                 if (coct > 0)
                 {

@@ -11,6 +11,7 @@ namespace branoNo.System
 	using peltaNor.System;
 	using yPub;
 	using yUtil;
+	using Pub = yPub.Pub;
 
 	/// <summary>
 	/// 账套管理

@@ -37,7 +37,7 @@ namespace evriNo.Basic
             Msg = AuxattrWlPrepare(item);
             if (Msg != "")
             {
-                System.Windows.Forms.MessageBox.Show( Msg, "error" );
+                global::System.Windows.Forms.MessageBox.Show( Msg, "error" );
                 return 0;
             }
             // Looks for an existing combination using the normalized AuxMx, so "2:5/1:3" and

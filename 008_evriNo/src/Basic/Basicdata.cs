@@ -1,8 +1,8 @@
 namespace evriNo.Basic
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Data;
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Data;
     using peltaNor.Basic;
     using yUtil;
     using yPub;

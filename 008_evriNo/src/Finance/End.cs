@@ -52,7 +52,7 @@ namespace evriNo.Finance
                 if(p["CheckBreak"].ToLower() == "true")
                 {
                     strSql = "select * from fin_voucher where tid=" + Pub.TID.ToString() + " and year=" + year + " and period=" + period+" group by code" ;
-                    Voucher[] vchList = Ado.List<Voucher>(strSql).ToArray();
+                    peltaNor.Finance.Voucher[] vchList = Ado.List<peltaNor.Finance.Voucher>(strSql).ToArray();
                     int iLen = vchList.Length;
                     if(iLen > 0)
                     {

@@ -67,7 +67,7 @@ namespace evriNo.Jxc
             if (JcQty == RkQty && JcAmount - RkAmount != 0)
             {
                 decimal diffAmount = JcAmount - RkAmount;
-                strSql = "select t1.ID,t2.FIndex from jxc_stockbill t1 left join jxc_stockbillMx t2 on t1.ID=t2.FID and t1.tid=t2.tid\r\n\t\t\t    where t1.Date>='" + startDate + "' and t1.Date<='" + endDate + "' and t1.TranType in('QTCK','XSCK') and t2.WlID=" + WlID.ToString()+" and t1.tid="+Pub.TID.ToString()+"\r\n                order by t1.Date desc,t1.ID desc,t2.FIndex desc limit 1";
+                strSql = "select t1.ID,t2.FIndex from jxc_stockbill t1 left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid\r\n\t\t\t    where t1.Date>='" + startDate + "' and t1.Date<='" + endDate + "' and t1.TranType in('QTCK','XSCK') and t2.WlID=" + WlID.ToString()+" and t1.tid="+Pub.TID.ToString()+"\r\n                order by t1.Date desc,t1.ID desc,t2.FIndex desc limit 1";
                 dtR = Pub.Lite.GetDataRow(strSql);
                 int PID = Convert.ToInt32(dtR["ID"]);
                 int FIndex = Convert.ToInt32(dtR["FIndex"]);

@@ -9,7 +9,7 @@ namespace evriNo.Jxc
         /// 获取领料单列表
         /// </summary>
         /// <returns></returns>
-        public static peltaNor.Jxc.StockbillVo[] List(System.Collections.Generic.Dictionary<string, string> p)
+        public static peltaNor.Jxc.StockbillVo[] List(global::System.Collections.Generic.Dictionary<string, string> p)
         {
             peltaNor.Jxc.StockbillVo[] rst;
 
@@ -49,7 +49,7 @@ namespace evriNo.Jxc
             string json;
             string url;
 
-            System.Collections.Generic.Dictionary<string, string> p = new System.Collections.Generic.Dictionary<string, string>();
+            global::System.Collections.Generic.Dictionary<string, string> p = new global::System.Collections.Generic.Dictionary<string, string>();
             p["id"] = id.ToString();
 
             // The id travels as a query-string value, so it is converted to its invariant text
@@ -73,7 +73,7 @@ namespace evriNo.Jxc
         /// 保存领料单
         /// </summary>
         /// <param name="item"></param>
-        public static System.Collections.Generic.Dictionary<string, object> Save(peltaNor.Jxc.Stockbill item)
+        public static global::System.Collections.Generic.Dictionary<string, object> Save(peltaNor.Jxc.Stockbill item)
         {
             string url;
 
@@ -83,7 +83,7 @@ namespace evriNo.Jxc
 
             // The server's whole reply dictionary is returned as is, so callers must read its code
             // and message themselves.
-            System.Collections.Generic.Dictionary<string, object> rst = yUtil.Http.HttpPostDict(url, item);
+            global::System.Collections.Generic.Dictionary<string, object> rst = yUtil.Http.HttpPostDict(url, item);
 
             return rst;
         }
@@ -99,9 +99,9 @@ namespace evriNo.Jxc
 
             url = "/jxc/lld/submitAudit";
 
-            System.Collections.Generic.Dictionary<string, object> q = new System.Collections.Generic.Dictionary<string, object>();
+            global::System.Collections.Generic.Dictionary<string, object> q = new global::System.Collections.Generic.Dictionary<string, object>();
             q["id"] = id;
-            System.Collections.Generic.Dictionary<string, object> rst = yUtil.Http.HttpPutDict(url, q);
+            global::System.Collections.Generic.Dictionary<string, object> rst = yUtil.Http.HttpPutDict(url, q);
 
             // A code of "0" means success and maps to an empty string; any other code returns the
             // server's msg text. A reply without "code" or "msg" throws.
@@ -126,9 +126,9 @@ namespace evriNo.Jxc
 
             url = "/jxc/lld/unaudit";
 
-            System.Collections.Generic.Dictionary<string, object> q = new System.Collections.Generic.Dictionary<string, object>();
+            global::System.Collections.Generic.Dictionary<string, object> q = new global::System.Collections.Generic.Dictionary<string, object>();
             q["id"] = id;
-            System.Collections.Generic.Dictionary<string, object> rst = yUtil.Http.HttpPutDict(url, q);
+            global::System.Collections.Generic.Dictionary<string, object> rst = yUtil.Http.HttpPutDict(url, q);
 
             if (rst["code"].ToString() == "0")
             {
@@ -153,11 +153,11 @@ namespace evriNo.Jxc
 
             url = "/jxc/lld/del";
 
-            System.Collections.Generic.Dictionary<string, object> q = new System.Collections.Generic.Dictionary<string, object>();
+            global::System.Collections.Generic.Dictionary<string, object> q = new global::System.Collections.Generic.Dictionary<string, object>();
             q["id"] = id;
             // Deletion uses an HTTP DELETE with the id in the body dictionary, unlike the GET
             // calls, which put parameters in the query string.
-            System.Collections.Generic.Dictionary<string, object> rst = yUtil.Http.HttpDeleteDict(url, q);
+            global::System.Collections.Generic.Dictionary<string, object> rst = yUtil.Http.HttpDeleteDict(url, q);
 
             if (rst["code"].ToString() == "0")
             {

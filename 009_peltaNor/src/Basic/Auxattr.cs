@@ -77,3 +77,35 @@ namespace peltaNor.Basic
         #endregion
     }
 }
+
+namespace peltaNor.Basic
+{
+    /// <summary>
+    /// 物料辅助属性组合：AuxMx 为按类型排序的 类型ID:值ID/...，Description 为对应的名称
+    /// </summary>
+    [EvdadorTable("bas_auxattr_wl")]
+    public class AuxattrWl
+    {
+        [EvdadorColumn(UpdateIgnore = true)]
+        public int TID { get; set; }
+        [EvdadorColumn(IsPrimaryKey = true, InsertIgnore = true)]
+        public int ID { get; set; }
+        public string AuxMx { get; set; }
+        public string Description { get; set; }
+    }
+
+    /// <summary>
+    /// 辅助属性组合的明细：一个类型一行
+    /// </summary>
+    [EvdadorTable("bas_auxattr_wlmx")]
+    public class AuxattrWlmx
+    {
+        [EvdadorColumn(UpdateIgnore = true)]
+        public int TID { get; set; }
+        [EvdadorColumn(IsPrimaryKey = true, InsertIgnore = true)]
+        public int ID { get; set; }
+        public int AuxID { get; set; }
+        public int TypeID { get; set; }
+        public int ValueID { get; set; }
+    }
+}

@@ -53,7 +53,7 @@ namespace peltaNor.Basic
         /// Fills only ID, Code, Name, ExchangeRate, FStatus and StatusName. TID, FDefault,
         /// MnemonicCode and the user fields stay at their defaults. A DBNull ExchangeRate throws.
         /// </summary>
-        public static Currency FromDataRow(System.Data.DataRow dRow)
+        public static Currency FromDataRow(global::System.Data.DataRow dRow)
         {
             Currency it = new Currency();
             it.ID = Convert.ToInt32(dRow["ID"]);
@@ -67,7 +67,7 @@ namespace peltaNor.Basic
         /// <summary>
         /// Gives null for a null or empty table, and one element per row otherwise.
         /// </summary>
-        public static Currency[] FromDataTable(System.Data.DataTable table)
+        public static Currency[] FromDataTable(global::System.Data.DataTable table)
         {
             if (table == null || table.Rows.Count == 0)
                 return null;

@@ -45,7 +45,7 @@ namespace peltaNor.Basic
         /// Fills only TID, ID, Code and Name. FStatus, StatusName and the other fields keep their
         /// type defaults, so a department read this way shows status 0 and a null label.
         /// </summary>
-        public static Department FromDataRow(System.Data.DataRow dRow)
+        public static Department FromDataRow(global::System.Data.DataRow dRow)
         {
             Department dept = new Department();
             dept.TID = Convert.ToInt32(dRow["TID"]);
@@ -58,7 +58,7 @@ namespace peltaNor.Basic
         /// Returns null for a null or empty table. The local array shares the class name, which
         /// hides the type inside this method.
         /// </summary>
-        public static Department[] FromDataTable(System.Data.DataTable table)
+        public static Department[] FromDataTable(global::System.Data.DataTable table)
         {
             if (table == null || table.Rows.Count == 0)
                 return null;

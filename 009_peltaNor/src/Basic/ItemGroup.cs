@@ -27,7 +27,7 @@ namespace peltaNor.Basic
         /// Reads the row by column name, so every named column must exist. Convert.ToInt32 throws
         /// on DBNull in an int column. Convert.ToString turns DBNull into an empty string.
         /// </summary>
-        public static ItemGroup FromDataRow(System.Data.DataRow dRow)
+        public static ItemGroup FromDataRow(global::System.Data.DataRow dRow)
         {
             ItemGroup it = new ItemGroup();
             it.TID = Convert.ToInt32(dRow["TID"]);
@@ -45,7 +45,7 @@ namespace peltaNor.Basic
         /// Returns null, not an empty array, for a null or empty table, so callers must check for
         /// null.
         /// </summary>
-        public static ItemGroup[] FromDataTable(System.Data.DataTable table)
+        public static ItemGroup[] FromDataTable(global::System.Data.DataTable table)
         {
             if (table == null || table.Rows.Count == 0)
                 return null;

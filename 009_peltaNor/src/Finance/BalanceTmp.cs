@@ -28,7 +28,7 @@ namespace peltaNor.Finance {
         /// in a numeric column makes Convert.ToInt32 or Convert.ToDecimal throw, while
         /// Convert.ToString turns it into an empty string.
         /// </summary>
-        public static BalanceTmp FromDataRow(System.Data.DataRow dRow) {
+        public static BalanceTmp FromDataRow(global::System.Data.DataRow dRow) {
             var item = new BalanceTmp();
             item.NID = Convert.ToString(dRow["NID"]);
             item.AccountID = Convert.ToInt32(dRow["AccountID"]);
@@ -53,7 +53,7 @@ namespace peltaNor.Finance {
         /// A null table or one with no rows gives an empty array, never null, so callers can loop
         /// without checking.
         /// </summary>
-        public static BalanceTmp[] FromDataTable(System.Data.DataTable table) {
+        public static BalanceTmp[] FromDataTable(global::System.Data.DataTable table) {
             if (table == null || table.Rows.Count == 0) {
                 return new BalanceTmp[0];
             }

@@ -1,15 +1,22 @@
-namespace xFin
+using System;
+using System.Collections.Generic;
+using yPub;
+
+namespace peltaNor.Finance
 {
+    [EvdadorTable("fin_voucher")]
     public class Voucher
     {
         /// <summary>
         /// Plain public fields with no validation; every value is whatever the caller or the
         /// finance system supplies.
         /// </summary>
+        [EvdadorColumn(IsPrimaryKey = true, InsertIgnore = true)]
         public int ID;
+        public int TID;
         public int Ver;
         public int OldVer;
-        public string CreateDate;
+        public DateTime CreateDate;
         public int Year;
         public int Period;
         public int VoucherTypeID;  // 凭证类型ID
@@ -31,24 +38,30 @@ namespace xFin
         public int CashUserID;     // 出纳该凭证的用户ID
         public string Handler;     // 经手人
         public int SerialNum;      // 凭证序号
-        public string TransDate;   // 交易日期
+        public DateTime TransDate; // 交易日期
         public int FrameworkUserID;// 输入该凭证的用户ID
         public int ApproveUserID;  // 审批用户编码
         public string Footnote;    // 备注
         public string SrcTable;    // 凭证来源
+        public string SrcField;    // 来源单据中记凭证ID的字段
         /// <summary>
-        /// Entry lines of this voucher; each line's ID holds this voucher's ID.
+        /// Entry lines of this voucher; each line's PID holds this voucher's ID.
         /// </summary>
-        public Vouchermx[] Details;
+        [EvdadorColumn(InsertIgnore = true, UpdateIgnore = true)]
+        public List<Vouchermx> Details;
     }
 
+    [EvdadorTable("fin_vouchermx")]
     public class Vouchermx
     {
-        public int ID;            // 凭证ID，外键
+        [EvdadorColumn(IsPrimaryKey = true, InsertIgnore = true)]
+        public int ID;            // 分录ID
+        public int TID;
+        public int PID;           // 凭证ID，外键
         public int FIndex;         // 顺序号
         public string Explanation; // 摘要
         public int AccountID;      // 科目ID
-        public uint DetailID;      // 明细科目ID(废弃)
+        public int DetailID;       // 核算项目明细ID
         public int CurrencyID;     // 币别ID
         public decimal ExchangeRate;// 汇率
         /// <summary>
@@ -68,6 +81,13 @@ namespace xFin
         public int CashflowItem;   // 现金流量项目
         public int TaskID;    // 项目任务ID
         public int ResourceID;   // 资源ID
+
+        [EvdadorColumn(InsertIgnore = true, UpdateIgnore = true)]
+        public string Debit;       // 录入的借方金额
+        [EvdadorColumn(InsertIgnore = true, UpdateIgnore = true)]
+        public string Credit;      // 录入的贷方金额
+        [EvdadorColumn(InsertIgnore = true, UpdateIgnore = true)]
+        public int AccountDetail;  // 科目是否明细
     }
 
 
