@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace xBas
+{
+    public class ItemTypeList : Form
+    {
+        
+        public ItemTypeList()
+        {
+        }
+    }
+}
