@@ -480,7 +480,9 @@ namespace xBas
 
         private void ToolModifyGroup_Click(object sender, EventArgs e)
         {
-            if (treeView1.SelectedNode == null)
+            // The root node (level 0) is not a group and its Name has no '-' in it, so only nodes
+            // built by LoadAcctGroup, named "TypeID-GroupID", are edited.
+            if (treeView1.SelectedNode == null || treeView1.SelectedNode.Level == 0)
             {
                 return;
             }
@@ -488,8 +490,6 @@ namespace xBas
             frm.GroupName = treeView1.SelectedNode.Text;
             string tid = treeView1.SelectedNode.Name;
             string[] aid = tid.Split('-');
-            // Needs a node built by LoadAcctGroup, whose Name has the "TypeID-GroupID" form. The
-            // root node's Name has no '-' in it.
             frm.TypeID = Convert.ToInt32(aid[0]);
             frm.GroupID = Convert.ToInt32(aid[1]);
 
