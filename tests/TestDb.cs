@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using yPub;
 
 namespace Tests
@@ -49,7 +52,8 @@ namespace Tests
         public static void Fresh()
         {
             Pub.LiteSet = new SQLite("Data Source=" + Make("registry.sql", "api.sql"));
-            Pub.Lite = new SQLite("Data Source=" + Make("initial.sql"));
+            Pub.SjkConnStr = "Data Source=" + Make("initial.sql");
+            Pub.Lite = new SQLite(Pub.SjkConnStr);
             Pub.SjkLjfs = "INI";
             Pub.TID = 1;
             Pub.FUserID = 1;
@@ -58,6 +62,37 @@ namespace Tests
             Pub.Demo = true;
             Pub.FinCurYear = Pub.Lite.GetStr("select Value from sys_param where FType='Finance' and FKey='CurrentYear'");
             Pub.FinCurPeriod = Pub.Lite.GetStr("select Value from sys_param where FType='Finance' and FKey='CurrentPeriod'");
+        }
+    
+        /// <summary>
+        /// Runs the action and closes each message box it shows (Mono's MessageBoxForm); returns their texts.
+        /// </summary>
+        public static List<string> Boxes(Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name.Contains("MessageBox"))
+                    {
+                        texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return texts;
         }
     }
 }

@@ -215,7 +215,7 @@ namespace evriNo
         }
 
         /// <summary>
-        /// 日期按程序中的格式 yyyy-MM-dd HH:mm:ss 存，布尔存 1/0，null 存 NULL
+        /// 日期按程序中的格式存：只有日期的为 yyyy-MM-dd，否则 yyyy-MM-dd HH:mm:ss；布尔存 1/0，null 存 NULL
         /// </summary>
         private static object DbValue(object value)
         {
@@ -225,7 +225,8 @@ namespace evriNo
             }
             if (value is DateTime)
             {
-                return ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss");
+                DateTime d = (DateTime)value;
+                return d.ToString(d.TimeOfDay == TimeSpan.Zero ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss");
             }
             if (value is bool)
             {

@@ -13,6 +13,7 @@ namespace peltaNor.Finance
         /// </summary>
         [EvdadorColumn(IsPrimaryKey = true, InsertIgnore = true)]
         public int ID;
+        [EvdadorColumn(InsertIgnore = true, UpdateIgnore = true)]
         public int TID;
         public int Ver;
         public int OldVer;
@@ -56,6 +57,7 @@ namespace peltaNor.Finance
     {
         [EvdadorColumn(IsPrimaryKey = true, InsertIgnore = true)]
         public int ID;            // 分录ID
+        [EvdadorColumn(InsertIgnore = true, UpdateIgnore = true)]
         public int TID;
         public int PID;           // 凭证ID，外键
         public int FIndex;         // 顺序号

@@ -6,6 +6,7 @@ namespace peltaNor.System
     /// <summary>
     /// 云端控制
     /// </summary>
+    [EvdadorTable("sys_license")]
     public class License
     {
         /// <summary>
