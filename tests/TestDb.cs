@@ -64,6 +64,26 @@ namespace Tests
             Pub.FinCurPeriod = Pub.Lite.GetStr("select Value from sys_param where FType='Finance' and FKey='CurrentPeriod'");
         }
     
+        private static System.Diagnostics.Process api;
+
+        /// <summary>
+        /// Starts the API stand-in (out/ApiStub.exe, on out/evdadorLite.db) unless one answers already, and points Pub.ApiBaseUrl at it.
+        /// </summary>
+        public static void Api()
+        {
+            string outDir = Path.Combine(Path.GetDirectoryName(DataDir), "out");
+            Pub.ApiBaseUrl = yUtil.Kernel.IniReadValue("System", "ApiBaseUrl", Path.Combine(outDir, "xSet.INI"));
+            for (int i = 0; i < 100 && yUtil.Http.HttpJsonGet("/system/actmgr/onLineUserList") == ""; i++)
+            {
+                if (api == null)
+                {
+                    api = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "-c \"exec mono ApiStub.exe >/dev/null 2>&1\"") { WorkingDirectory = outDir, UseShellExecute = false });
+                    AppDomain.CurrentDomain.DomainUnload += (s, e) => api.Kill();
+                }
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
         /// <summary>
         /// Runs the action and closes each message box it shows (Mono's MessageBoxForm); returns their texts.
         /// </summary>

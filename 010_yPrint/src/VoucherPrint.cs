@@ -17,7 +17,7 @@ namespace yPrint
         public string PrintVch(string strCmd, int[] ids)
         {
             cntprtpage = 0;
-            printdataPage = Voucher.Prints(ids);
+            printdataPage = branoNo.Finance.Voucher.Prints(ids);
             cntprtpage = printdataPage.Pages;
             PrintDialog Prt = new PrintDialog();
             PrintPreviewDialog printPreview = new PrintPreviewDialog();

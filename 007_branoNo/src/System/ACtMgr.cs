@@ -292,7 +292,7 @@ namespace branoNo.System
 				FileInfo fi = new FileInfo(datapath + "initial.db");
 				fi.CopyTo(datapath + fn, false);
 
-				Pub.Lite = new SQLite("Data Source=data\\" + fn);
+				Pub.Lite = new SQLite("Data Source=data/" + fn);
 				string Sql = "update sys_param set Value=" + p["StartYear"]?.ToString() + " where TID=" + p["TID"]?.ToString() + " and Fkey in('StartYear','CurrentYear')";
 				Pub.Lite.Update(Sql);
 				Sql = "update sys_param set Value=" + p["StartPeriod"]?.ToString() + " where TID=" + p["TID"]?.ToString() + " and Fkey in('StartPeriod','CurrentPeriod')";
