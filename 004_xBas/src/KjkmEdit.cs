@@ -91,10 +91,9 @@ namespace xBas
         /// </summary>
         private void LoadCombo()
         {
-            DataTable groups = branoNo.Basic.Acctgroup.ListDetail(null);
             comboBoxGroup.DisplayMember = "Name";
-            comboBoxGroup.ValueMember = "GroupID";
-            comboBoxGroup.DataSource = groups;
+            comboBoxGroup.ValueMember = "ID";
+            comboBoxGroup.DataSource = IdNameTable(branoNo.Basic.Acctgroup.ListDetail(null), "GroupID");
 
             DataTable dc = new DataTable();
             dc.Columns.Add("ID", typeof(int));
@@ -105,10 +104,27 @@ namespace xBas
             comboBoxDC.ValueMember = "ID";
             comboBoxDC.DataSource = dc;
 
-            DataTable currency = branoNo.Basic.Currency.List(null);
             comboBoxCurrency.DisplayMember = "Name";
             comboBoxCurrency.ValueMember = "ID";
-            comboBoxCurrency.DataSource = currency;
+            comboBoxCurrency.DataSource = IdNameTable(branoNo.Basic.Currency.List(null), "ID");
+        }
+
+        /// <summary>
+        /// SQLite gives integer columns as Int64; the lists get an int ID (and the FDefault flag where
+        /// there is one) so that SelectedValue can be set and read as the int the model holds.
+        /// </summary>
+        private static DataTable IdNameTable(DataTable src, string idColumn)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(int));
+            dt.Columns.Add("Name", typeof(string));
+            dt.Columns.Add("FDefault", typeof(int));
+            foreach (DataRow r in src.Rows)
+            {
+                int fdefault = src.Columns.Contains("FDefault") && r["FDefault"] != DBNull.Value ? Convert.ToInt32(r["FDefault"]) : 0;
+                dt.Rows.Add(Convert.ToInt32(r[idColumn]), r["Name"].ToString(), fdefault);
+            }
+            return dt;
         }
 
         private void LoadData()
@@ -135,7 +151,7 @@ namespace xBas
                 {
                     foreach (DataRow r in currency.Rows)
                     {
-                        if (Convert.ToString(r["FDefault"]) == "1")
+                        if (Convert.ToInt32(r["FDefault"]) == 1)
                         {
                             comboBoxCurrency.SelectedValue = Convert.ToInt32(r["ID"]);
                         }

@@ -88,6 +88,11 @@ namespace xBas
             splitContainer1.SplitterDistance = Pub.Other_SplitterDistance;
             // Keeps the tree width fixed while the form is resized, so only the grid grows.
             splitContainer1.FixedPanel = FixedPanel.Panel1;
+            // The grid follows the right panel, which also changes when the tree is hidden or the
+            // splitter moves; sizing it now also undoes a Resize that came while the panel was
+            // still collapsed (under Mono that left a 1x1 grid with no visible rows).
+            splitContainer1.Panel2.Resize += KjkmList_Resize;
+            KjkmList_Resize(this, EventArgs.Empty);
 
             LoadAcctGroup();
             // Setting SelectedNode raises AfterSelect, which loads the full list for the root.
@@ -399,8 +404,8 @@ namespace xBas
 
         private void KjkmList_Resize(object sender, EventArgs e)
         {
-            dataGridView1.Width = splitContainer1.Panel2.Width - 3;
-            dataGridView1.Height = splitContainer1.Panel2.Height - 30;
+            dataGridView1.Width = Math.Max(1, splitContainer1.Panel2.Width - 3);
+            dataGridView1.Height = Math.Max(1, splitContainer1.Panel2.Height - 30);
         }
 
         private void toolAudit_Click(object sender, EventArgs e)
