@@ -13,6 +13,23 @@ namespace Tests
     /// </summary>
     public static class TestDb
     {
+        /// <summary>
+        /// Mono finalizes undisposed forms after the static fonts when the test domain unloads, and that crashes the
+        /// run: dispose the open forms and finalize the rest while everything is still alive.
+        /// </summary>
+        static TestDb()
+        {
+            AppDomain.CurrentDomain.DomainUnload += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                {
+                    f.Dispose();
+                }
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            };
+        }
+
         public static string DataDir
         {
             get

@@ -79,6 +79,8 @@ namespace Tests
         {
             timer.Stop();
             timer.Dispose();
+            // Undisposed dialogs would be finalized when the test domain unloads, which crashes Mono.
+            foreach (Form d in Dialogs) d.Dispose();
             if (Error != null) throw new Exception("in dialog: " + Error.Message, Error);
         }
 
