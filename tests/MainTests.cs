@@ -11,8 +11,15 @@ namespace Tests
     /// <summary>
     /// Main.exe: login, opening functions by code, and the frequently used list of the main menu screen.
     /// </summary>
-    public class MainTests
+    public class MainTests : IClassFixture<Stub>
     {
+        private readonly Stub stub;
+
+        public MainTests(Stub stub)
+        {
+            this.stub = stub;
+        }
+
         private static T Get<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -88,9 +95,7 @@ namespace Tests
         public void FrequentlyUsedListIsKeptThroughTheApiServer()
         {
             TestDb.Fresh();
-            TestDb.Api();
-            Pub.FUserID = 900 + new Random().Next(99);
-            branoNo.System.Menuoften.DeleteByUserid(Pub.FUserID);
+            Pub.ApiBaseUrl = stub.Url;
 
             var form = new Main.FormMain();
             Call(form, "FormMain_Load");

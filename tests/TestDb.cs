@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using yPub;
@@ -81,26 +84,6 @@ namespace Tests
             Pub.FinCurPeriod = Pub.Lite.GetStr("select Value from sys_param where FType='Finance' and FKey='CurrentPeriod'");
         }
     
-        private static System.Diagnostics.Process api;
-
-        /// <summary>
-        /// Starts the API stand-in (out/ApiStub.exe, on out/evdadorLite.db) unless one answers already, and points Pub.ApiBaseUrl at it.
-        /// </summary>
-        public static void Api()
-        {
-            string outDir = Path.Combine(Path.GetDirectoryName(DataDir), "out");
-            Pub.ApiBaseUrl = yUtil.Kernel.IniReadValue("System", "ApiBaseUrl", Path.Combine(outDir, "xSet.INI"));
-            for (int i = 0; i < 100 && yUtil.Http.HttpJsonGet("/system/actmgr/onLineUserList") == ""; i++)
-            {
-                if (api == null)
-                {
-                    api = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "-c \"exec mono ApiStub.exe >/dev/null 2>&1\"") { WorkingDirectory = outDir, UseShellExecute = false });
-                    AppDomain.CurrentDomain.DomainUnload += (s, e) => api.Kill();
-                }
-                System.Threading.Thread.Sleep(100);
-            }
-        }
-
         /// <summary>
         /// Runs the action and closes each message box it shows (Mono's MessageBoxForm); returns their texts.
         /// </summary>
@@ -130,6 +113,39 @@ namespace Tests
                 timer.Dispose();
             }
             return texts;
+        }
+    }
+
+    /// <summary>
+    /// out/ApiStub.exe run from a temp folder on its own registry and a free port.
+    /// </summary>
+    public class Stub : IDisposable
+    {
+        public string Db, Url;
+        string dir = Path.Combine(Path.GetTempPath(), "stub" + Guid.NewGuid().ToString("N"));
+        Process p;
+
+        public Stub()
+        {
+            Directory.CreateDirectory(dir);
+            foreach (string f in new[] { "ApiStub.exe", "ApiStub.exe.config", "Newtonsoft.Json.dll", "System.Data.SQLite.dll", "libe_sqlite3.so" })
+                File.Copy(Path.Combine(TestDb.DataDir, "..", "out", f), Path.Combine(dir, f));
+            Db = Path.Combine(dir, "evdadorLite.db");
+            File.Copy(TestDb.Make("registry.sql", "api.sql"), Db, true);
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            File.WriteAllText(Path.Combine(dir, "xSet.INI"), "[System]\nApiBaseUrl=" + Url + "\n");
+            p = Process.Start(new ProcessStartInfo("mono", Path.Combine(dir, "ApiStub.exe")) { UseShellExecute = false, RedirectStandardOutput = true });
+            p.StandardOutput.ReadLine();
+        }
+
+        public void Dispose()
+        {
+            p.Kill();
+            p.WaitForExit();
+            Directory.Delete(dir, true);
         }
     }
 }

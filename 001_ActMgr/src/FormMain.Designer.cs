@@ -58,6 +58,10 @@ namespace ActMgr
             this.ColFStatus = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColBackupFile = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.toolAdd = new System.Windows.Forms.ToolStripButton();
+            this.toolComputer = new System.Windows.Forms.ToolStripButton();
+            this.toolUser = new System.Windows.Forms.ToolStripButton();
+            this.toolTenantUser = new System.Windows.Forms.ToolStripButton();
+            this.toolOnLineUserList = new System.Windows.Forms.ToolStripButton();
             this.toolStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
@@ -77,6 +81,10 @@ namespace ActMgr
             this.toolRestore,
             this.toolStripSeparator5,
             this.toolLicense,
+            this.toolComputer,
+            this.toolUser,
+            this.toolTenantUser,
+            this.toolOnLineUserList,
             this.toolStripSeparator2,
             this.toolExit});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
@@ -353,6 +361,46 @@ namespace ActMgr
             this.toolAdd.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.toolAdd.Click += new System.EventHandler(this.toolAdd_Click);
             // 
+            // toolComputer
+            // 
+            this.toolComputer.Image = ((System.Drawing.Image)(resources.GetObject("toolComputer.Image")));
+            this.toolComputer.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolComputer.Name = "toolComputer";
+            this.toolComputer.Size = new System.Drawing.Size(58, 44);
+            this.toolComputer.Text = "计算机";
+            this.toolComputer.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.toolComputer.Click += new System.EventHandler(this.toolComputer_Click);
+            // 
+            // toolUser
+            // 
+            this.toolUser.Image = ((System.Drawing.Image)(resources.GetObject("toolUser.Image")));
+            this.toolUser.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolUser.Name = "toolUser";
+            this.toolUser.Size = new System.Drawing.Size(43, 44);
+            this.toolUser.Text = "用户";
+            this.toolUser.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.toolUser.Click += new System.EventHandler(this.toolUser_Click);
+            // 
+            // toolTenantUser
+            // 
+            this.toolTenantUser.Image = ((System.Drawing.Image)(resources.GetObject("toolTenantUser.Image")));
+            this.toolTenantUser.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolTenantUser.Name = "toolTenantUser";
+            this.toolTenantUser.Size = new System.Drawing.Size(73, 44);
+            this.toolTenantUser.Text = "账套用户";
+            this.toolTenantUser.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.toolTenantUser.Click += new System.EventHandler(this.toolTenantUser_Click);
+            // 
+            // toolOnLineUserList
+            // 
+            this.toolOnLineUserList.Image = ((System.Drawing.Image)(resources.GetObject("toolOnLineUserList.Image")));
+            this.toolOnLineUserList.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolOnLineUserList.Name = "toolOnLineUserList";
+            this.toolOnLineUserList.Size = new System.Drawing.Size(73, 44);
+            this.toolOnLineUserList.Text = "在线用户";
+            this.toolOnLineUserList.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.toolOnLineUserList.Click += new System.EventHandler(this.toolOnLineUserList_Click);
+            // 
             // FormMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
@@ -404,5 +452,9 @@ namespace ActMgr
         private System.Windows.Forms.DataGridViewTextBoxColumn ColBackupFile;
         private System.Windows.Forms.ToolStripButton toolEnable;
         private System.Windows.Forms.ToolStripButton toolAdd;
+        private System.Windows.Forms.ToolStripButton toolComputer;
+        private System.Windows.Forms.ToolStripButton toolUser;
+        private System.Windows.Forms.ToolStripButton toolTenantUser;
+        private System.Windows.Forms.ToolStripButton toolOnLineUserList;
     }
 }

@@ -434,7 +434,7 @@ namespace ActMgr
             // This replaces the shared yPub.Pub.Lite connection with one to the chosen file under
             // the relative "data" folder. The two reads below therefore query the attached
             // ledger's own sys_param, and any later user of yPub.Pub.Lite also sees this file.
-            yPub.Pub.Lite = new yPub.SQLite("Data Source=data\\" + shortFile);
+            yPub.Pub.Lite = new yPub.SQLite("Data Source=data/" + shortFile);
 
             string mSql = "select Value from sys_param where ftype='Finance' and FKey='StartYear'";
             int mYear = yPub.Pub.Lite.GetInt(mSql);
