@@ -39,7 +39,7 @@ namespace xBas
         {
             // Each entry splits at '='; only the text before '(' is shown as the ratio, so the
             // base-unit suffix is dropped.
-            if (!string.IsNullOrEmpty(this.Units))
+            if (this.Units != "")
             {
                 string[] arr = this.Units.Split(';');
                 for (int i = 0; i < arr.Length; i++)
