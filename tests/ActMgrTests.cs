@@ -58,21 +58,6 @@ namespace Tests
             return p;
         }
 
-        /// <summary>
-        /// Runs a, closing each modal box it shows; returns how many.
-        /// </summary>
-        static int Boxes(Action a)
-        {
-            int n = 0;
-            using (var t = new Timer { Interval = 100 })
-            {
-                t.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { n++; m.Close(); } };
-                t.Start();
-                a();
-            }
-            return n;
-        }
-
         static ActMgr.FormMain Shown()
         {
             var f = new ActMgr.FormMain();
@@ -92,7 +77,7 @@ namespace Tests
         public void LoginWrongPasswordRefused()
         {
             bool ok = true;
-            Assert.Equal(1, Boxes(() => ok = branoNo.User.CheckUserActMgr("admin", "654321", "")));
+            Assert.Equal(new[] { "密码不正确!" }, TestDb.Boxes(() => ok = branoNo.User.CheckUserActMgr("admin", "654321", "")));
             Assert.False(ok);
         }
 
@@ -157,7 +142,7 @@ namespace Tests
         {
             var f = Shown();
             Pub.Lite = null;
-            Assert.Equal(1, Boxes(() => typeof(ActMgr.FormMain).GetMethod("toolDB_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null })));
+            Assert.Single(TestDb.Boxes(() => typeof(ActMgr.FormMain).GetMethod("toolDB_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null })));
             Assert.Null(Pub.Lite);
             f.Dispose();
         }
