@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using yPub;
@@ -20,16 +19,6 @@ namespace Tests
             this.stub = stub;
         }
 
-        private static T Get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Call(object form, string name)
-        {
-            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void LoginOpensTheChosenSetAndSetsTheState()
         {
@@ -44,7 +33,7 @@ namespace Tests
             {
                 Pub.SjkConnStr = "URI=file:evdadorLite.db";
                 var login = new Main.FormLogin();
-                var tenant = (peltaNor.System.Tenant)Get<ComboBox>(login, "comboTenant").SelectedItem;
+                var tenant = (peltaNor.System.Tenant)TestDb.Get<ComboBox>(login, "comboTenant").SelectedItem;
                 Assert.Equal("demo", tenant.Name);
 
                 bool ok = true;
@@ -98,25 +87,25 @@ namespace Tests
             Pub.ApiBaseUrl = stub.Url;
 
             var form = new Main.FormMain();
-            Call(form, "FormMain_Load");
-            Get<ListBox>(form, "listBoxTopClass").SelectedIndex = 1;
-            var tree = Get<TreeView>(form, "treeViewFunction");
+            TestDb.Click(form, "FormMain_Load");
+            TestDb.Get<ListBox>(form, "listBoxTopClass").SelectedIndex = 1;
+            var tree = TestDb.Get<TreeView>(form, "treeViewFunction");
             foreach (TreeNode node in tree.Nodes)
             {
                 tree.SelectedNode = node;
-                Call(form, "buttonToRight_Click");
+                TestDb.Click(form, "buttonToRight_Click");
             }
-            var often = Get<ListBox>(form, "listBoxFuncOften");
+            var often = TestDb.Get<ListBox>(form, "listBoxFuncOften");
             often.SelectedIndex = 1;
-            Call(form, "buttonToUp_Click");
+            TestDb.Click(form, "buttonToUp_Click");
 
             var again = new Main.FormMain();
-            Call(again, "FormMain_Load");
-            Assert.Equal(new[] { "21E 成本项目", "211 会计科目" }, Get<ListBox>(again, "listBoxFuncOften").Items.Cast<string>());
+            TestDb.Click(again, "FormMain_Load");
+            Assert.Equal(new[] { "21E 成本项目", "211 会计科目" }, TestDb.Get<ListBox>(again, "listBoxFuncOften").Items.Cast<string>());
 
-            often = Get<ListBox>(again, "listBoxFuncOften");
+            often = TestDb.Get<ListBox>(again, "listBoxFuncOften");
             often.SelectedIndex = 0;
-            Call(again, "buttonToLeft_Click");
+            TestDb.Click(again, "buttonToLeft_Click");
             Assert.Equal("211 会计科目", branoNo.System.Menuoften.ListByUserid(Pub.FUserID).Rows.Cast<System.Data.DataRow>().Single()["Menu"]);
         }
     }

@@ -84,6 +84,19 @@ namespace Tests
             Pub.FinCurPeriod = Pub.Lite.GetStr("select Value from sys_param where FType='Finance' and FKey='CurrentPeriod'");
         }
     
+        /// <summary>A form's private field, e.g. a control.</summary>
+        public static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>Calls a private event handler such as "toolSave_Click".</summary>
+        public static void Click(object o, string handler)
+        {
+            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
+                .Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
         /// <summary>
         /// Runs the action and closes each message box it shows (Mono's MessageBoxForm); returns their texts.
         /// </summary>

@@ -12,11 +12,6 @@ namespace Tests
     /// </summary>
     public class XAssetTests
     {
-        static T Ctl<T>(object f, string name)
-        {
-            return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        }
-
         static string Save(Form f)
         {
             return (string)f.GetType().GetMethod("SaveData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
@@ -24,7 +19,7 @@ namespace Tests
 
         static void Pick(Form f, string combo, string text)
         {
-            ComboBox c = Ctl<ComboBox>(f, combo);
+            ComboBox c = TestDb.Get<ComboBox>(f, combo);
             for (int i = 0; i < c.Items.Count; i++)
             {
                 if (((DictionaryEntry)c.Items[i]).Value.ToString().StartsWith(text)) c.SelectedIndex = i;
@@ -37,11 +32,11 @@ namespace Tests
             string[] p = Pub.Lite.GetStr("select Parameter from sys_menu where ID='510'").Split(',');
             AssetEdit f = (AssetEdit)Activator.CreateInstance(typeof(AssetEdit), p[0], Convert.ToInt32(p[1].Substring(4)), p[2]);
             f.Show();
-            Ctl<TextBox>(f, "textBoxCode").Text = "ZC001";
-            Ctl<TextBox>(f, "textBoxName").Text = "车床";
-            Ctl<TextBox>(f, "textBoxYuanZhi").Text = "10000";
-            Ctl<TextBox>(f, "textBoxQcZheJiu").Text = "2000";
-            Ctl<TextBox>(f, "textBoxQiShu").Text = "60";
+            TestDb.Get<TextBox>(f, "textBoxCode").Text = "ZC001";
+            TestDb.Get<TextBox>(f, "textBoxName").Text = "车床";
+            TestDb.Get<TextBox>(f, "textBoxYuanZhi").Text = "10000";
+            TestDb.Get<TextBox>(f, "textBoxQcZheJiu").Text = "2000";
+            TestDb.Get<TextBox>(f, "textBoxQiShu").Text = "60";
             Pick(f, "comboBoxKind", "机器设备");
             Pick(f, "comboBoxAddWay", "购入");
             Pick(f, "comboBoxMethod", "平均年限法");
@@ -76,8 +71,8 @@ namespace Tests
             NewCard();
             AssetList f = new AssetList();
             f.Show();
-            Assert.Equal("2", Ctl<Label>(f, "labelRecNum").Text);   // 卡片与合计行
-            Assert.Equal("ZC001", Ctl<DataGridView>(f, "dataGridView1")["ColCode", 0].Value);
+            Assert.Equal("2", TestDb.Get<Label>(f, "labelRecNum").Text);   // 卡片与合计行
+            Assert.Equal("ZC001", TestDb.Get<DataGridView>(f, "dataGridView1")["ColCode", 0].Value);
             f.Close();
         }
 
@@ -88,8 +83,8 @@ namespace Tests
             int id = NewCard();
             AssetEdit f = new AssetEdit("Modify", id, "ZC001");
             f.Show();
-            Assert.Equal("10000", Ctl<TextBox>(f, "textBoxYuanZhi").Text.Split('.')[0]);
-            Ctl<TextBox>(f, "textBoxName").Text = "数控车床";
+            Assert.Equal("10000", TestDb.Get<TextBox>(f, "textBoxYuanZhi").Text.Split('.')[0]);
+            TestDb.Get<TextBox>(f, "textBoxName").Text = "数控车床";
             Assert.Equal("", Save(f));
             f.Close();
             Assert.Equal("数控车床", branoNo.Asset.Card.Get(id).Name);
@@ -97,8 +92,8 @@ namespace Tests
 
             f = new AssetEdit("View", id, "ZC001");
             f.Show();
-            Assert.False(Ctl<ToolStripButton>(f, "toolSave").Enabled);
-            Assert.Equal("数控车床", Ctl<TextBox>(f, "textBoxName").Text);
+            Assert.False(TestDb.Get<ToolStripButton>(f, "toolSave").Enabled);
+            Assert.Equal("数控车床", TestDb.Get<TextBox>(f, "textBoxName").Text);
             f.Close();
         }
 
@@ -203,21 +198,21 @@ namespace Tests
             NewCard();
             AssetWorkloadEdit f = Workload("New", 0);
             Pick(f, "comboBoxCard", "ZC001");
-            Ctl<TextBox>(f, "textBoxWorkload").Text = "120";
+            TestDb.Get<TextBox>(f, "textBoxWorkload").Text = "120";
             Assert.Equal("", Save(f));
             f.Close();
             int id = Pub.Lite.GetInt("select max(ID) from asset_workload");
 
             f = Workload("Modify", id);
-            Assert.Equal("2026", Ctl<TextBox>(f, "textBoxYear").Text);
-            Ctl<TextBox>(f, "textBoxWorkload").Text = "150";
+            Assert.Equal("2026", TestDb.Get<TextBox>(f, "textBoxYear").Text);
+            TestDb.Get<TextBox>(f, "textBoxWorkload").Text = "150";
             Assert.Equal("", Save(f));
             f.Close();
 
             AssetWorkloadList l = new AssetWorkloadList();
             l.Show();
-            Assert.Equal("1", Ctl<Label>(l, "labelRecNum").Text);
-            Assert.Equal(150M, Convert.ToDecimal(Ctl<DataGridView>(l, "dataGridView1")["ColWorkload", 0].Value));
+            Assert.Equal("1", TestDb.Get<Label>(l, "labelRecNum").Text);
+            Assert.Equal(150M, Convert.ToDecimal(TestDb.Get<DataGridView>(l, "dataGridView1")["ColWorkload", 0].Value));
             l.Close();
 
             Assert.Equal("", branoNo.Asset.Workload.Delete(id));
@@ -233,7 +228,7 @@ namespace Tests
             Pub.Lite.Update("insert into asset_depreciation(ZCID, Year, Period, Amt) values(" + card + ", 2026, 1, 50)");
             int id = Pub.Lite.GetInt("select max(ID) from asset_workload");
             AssetWorkloadEdit f = Workload("Modify", id);
-            Assert.False(Ctl<ToolStripButton>(f, "toolSave").Enabled);
+            Assert.False(TestDb.Get<ToolStripButton>(f, "toolSave").Enabled);
             Assert.Equal("已使用,不能修改或删除", Save(f));
             f.Close();
             Assert.Equal("已使用,不能修改或删除", branoNo.Asset.Workload.Delete(id));

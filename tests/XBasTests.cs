@@ -84,18 +84,6 @@ namespace Tests
             if (Error != null) throw new Exception("in dialog: " + Error.Message, Error);
         }
 
-        public static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
-        }
-
-        /// <summary>Calls a private event handler such as "toolSave_Click".</summary>
-        public static void Click(object o, string handler)
-        {
-            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
-                .Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
         public static IEnumerable<Control> All(Control c)
         {
             foreach (Control x in c.Controls)
@@ -108,7 +96,7 @@ namespace Tests
 
     public class XBasTests
     {
-        private static T Get<T>(object o, string field) { return XBasUi.Get<T>(o, field); }
+        private static T Get<T>(object o, string field) { return TestDb.Get<T>(o, field); }
 
         private static KjkmList OpenKjkmList()
         {
@@ -157,7 +145,7 @@ namespace Tests
             if (name != null) Get<TextBox>(f, "textBoxName").Text = name;
             if (groupID != 0) Get<ComboBox>(f, "comboBoxGroup").SelectedValue = groupID;
             if (dc != 0) Get<ComboBox>(f, "comboBoxDC").SelectedValue = dc;
-            XBasUi.Click(f, "toolSave_Click");
+            TestDb.Click(f, "toolSave_Click");
         }
 
         [Fact]
@@ -198,11 +186,11 @@ namespace Tests
             try
             {
                 Get<ToolStripTextBox>(f, "searchVal").Text = "银行";
-                XBasUi.Click(f, "toolRefresh_Click");
+                TestDb.Click(f, "toolRefresh_Click");
                 Assert.Equal(new[] { "1002", "1002.01" }, Codes(f));
 
                 Get<ToolStripTextBox>(f, "searchVal").Text = "不存在的科目";
-                XBasUi.Click(f, "toolRefresh_Click");
+                TestDb.Click(f, "toolRefresh_Click");
                 Assert.Empty(Codes(f));
             }
             finally { f.Dispose(); }
@@ -222,7 +210,7 @@ namespace Tests
                         Assert.IsType<KjkmEdit>(d);
                         FillKjkm(d, "1002.02", "建设银行", 101, 1);
                     };
-                    XBasUi.Click(f, "toolNew_Click");
+                    TestDb.Click(f, "toolNew_Click");
                     Assert.Equal(new[] { "保存完成！" }, ui.Messages);
                 }
                 Assert.Contains("1002.02", Codes(f));
@@ -310,7 +298,7 @@ namespace Tests
                         Assert.False(Get<ToolStripButton>(d, "toolSave").Enabled);
                         d.Close();
                     };
-                    XBasUi.Click(f, "toolView_Click");
+                    TestDb.Click(f, "toolView_Click");
                     Assert.Single(ui.Dialogs);
                     Assert.Empty(ui.Messages);
                 }
@@ -331,7 +319,7 @@ namespace Tests
                 {
                     bool saveEnabled = true;
                     ui.OnDialog = d => { saveEnabled = Get<ToolStripButton>(d, "toolSave").Enabled; d.Close(); };
-                    XBasUi.Click(f, "toolModify_Click");
+                    TestDb.Click(f, "toolModify_Click");
                     Assert.False(saveEnabled);
                 }
             }
@@ -350,19 +338,19 @@ namespace Tests
                     // "No" keeps the account.
                     ui.Answer = DialogResult.No;
                     SelectCode(f, "1221");
-                    XBasUi.Click(f, "toolDel_Click");
+                    TestDb.Click(f, "toolDel_Click");
                     Assert.Contains("1221", Codes(f));
 
                     ui.Answer = DialogResult.Yes;
-                    XBasUi.Click(f, "toolDel_Click");
+                    TestDb.Click(f, "toolDel_Click");
                     Assert.DoesNotContain("1221", Codes(f));
 
                     SelectCode(f, "1002");
-                    XBasUi.Click(f, "toolDel_Click");
+                    TestDb.Click(f, "toolDel_Click");
 
                     Pub.Lite.Update("update bas_account set FStatus=100 where Code='1001'");
                     SelectCode(f, "1001");
-                    XBasUi.Click(f, "toolDel_Click");
+                    TestDb.Click(f, "toolDel_Click");
 
                     Assert.Equal(new[] {
                         "你确定要删除会计科目:[1221]其他应收款 吗?",
@@ -385,7 +373,7 @@ namespace Tests
                 using (var ui = new XBasUi())
                 {
                     SelectCode(f, "1002.01");
-                    XBasUi.Click(f, "toolDel_Click");
+                    TestDb.Click(f, "toolDel_Click");
                     Assert.Equal("删除完成!", ui.Messages.Last());
                 }
                 Assert.Equal(1, Pub.Lite.GetInt("select Detail from bas_account where Code='1002'"));
@@ -403,16 +391,16 @@ namespace Tests
                 using (var ui = new XBasUi())
                 {
                     SelectCode(f, "1122");
-                    XBasUi.Click(f, "toolAudit_Click");
+                    TestDb.Click(f, "toolAudit_Click");
                     Assert.Equal(100, Status("1122"));
                     var grid = Get<DataGridView>(f, "dataGridView1");
                     Assert.Equal("1122", grid.CurrentRow.Cells["ColCode"].Value.ToString());
                     Assert.Equal("已审核", grid.CurrentRow.Cells["ColStatusName"].Value.ToString());
 
-                    XBasUi.Click(f, "toolAudit_Click");
-                    XBasUi.Click(f, "toolUnAudit_Click");
+                    TestDb.Click(f, "toolAudit_Click");
+                    TestDb.Click(f, "toolUnAudit_Click");
                     Assert.Equal(3, Status("1122"));
-                    XBasUi.Click(f, "toolUnAudit_Click");
+                    TestDb.Click(f, "toolUnAudit_Click");
 
                     Assert.Equal(new[] {
                         "你确定要审核会计科目:[1122]应收账款 吗?", "审核完成!",
@@ -435,19 +423,19 @@ namespace Tests
                 using (var ui = new XBasUi())
                 {
                     SelectCode(f, "1405");
-                    XBasUi.Click(f, "toolDisable_Click");
+                    TestDb.Click(f, "toolDisable_Click");
                     Assert.Equal(-1, Status("1405"));
                     // The list is reloaded from the root and still shows the disabled account.
                     SelectCode(f, "1405");
                     var grid = Get<DataGridView>(f, "dataGridView1");
                     Assert.Equal("禁用", grid.CurrentRow.Cells["ColStatusName"].Value.ToString());
 
-                    XBasUi.Click(f, "toolDisable_Click");
+                    TestDb.Click(f, "toolDisable_Click");
                     SelectCode(f, "1405");
-                    XBasUi.Click(f, "toolEnable_Click");
+                    TestDb.Click(f, "toolEnable_Click");
                     Assert.Equal(1, Status("1405"));
                     SelectCode(f, "1405");
-                    XBasUi.Click(f, "toolEnable_Click");
+                    TestDb.Click(f, "toolEnable_Click");
 
                     Assert.Equal(new[] {
                         "你确定要禁用会计科目:[1405]库存商品 吗?",
@@ -489,9 +477,9 @@ namespace Tests
                         Assert.Equal(1, grid.Rows.Count);
                         Assert.Equal("34", grid.Rows[0].Cells["ColCount"].Value.ToString());
                         grid.CurrentCell = grid.Rows[0].Cells["ColName"];
-                        XBasUi.Click(d, "buttonOK_Click");
+                        TestDb.Click(d, "buttonOK_Click");
                     };
-                    XBasUi.Click(f, "toolInDefault_Click");
+                    TestDb.Click(f, "toolInDefault_Click");
                     Assert.Equal(new[] { "已经使用过的科目再引入可能引起混乱，确定要引入默认会计科目吗?", "引入默认会计科目完成！" }, ui.Messages);
                 }
                 Assert.Equal(34, Codes(f).Count);
@@ -519,7 +507,7 @@ namespace Tests
                 grid.CurrentCell = grid.Rows[1].Cells["ColName"];
                 using (var ui = new XBasUi())
                 {
-                    XBasUi.Click(d, "buttonOK_Click");
+                    TestDb.Click(d, "buttonOK_Click");
                     Assert.Equal(new[] { "【1001,现金】科目类型不能为空" }, ui.Messages);
                 }
                 Assert.Equal(DialogResult.None, d.DialogResult);
@@ -545,7 +533,7 @@ namespace Tests
                         combos[1].Text = file;
                         XBasUi.All(d).OfType<Button>().First(b => b.Text == "Save").PerformClick();
                     };
-                    XBasUi.Click(f, "toolExportExcel_Click");
+                    TestDb.Click(f, "toolExportExcel_Click");
                     Assert.Single(ui.Dialogs);
                 }
                 Assert.True(File.Exists(file));
@@ -620,7 +608,7 @@ namespace Tests
             if (typeID != 0) Get<NumericUpDown>(d, "numTypeID").Value = typeID;
             if (groupID >= 0) Get<NumericUpDown>(d, "numGroupID").Value = groupID;
             Get<TextBox>(d, "textBoxName").Text = name;
-            XBasUi.Click(d, "buttonOK_Click");
+            TestDb.Click(d, "buttonOK_Click");
         }
 
         [Fact]
@@ -641,7 +629,7 @@ namespace Tests
                         FillGroup(d, 1, 103, "");
                         FillGroup(d, 1, 103, "其他流动资产");
                     };
-                    XBasUi.Click(f, "ToolNewGroup_Click");
+                    TestDb.Click(f, "ToolNewGroup_Click");
                     Assert.Equal(new[] { "分类为0或类别开头的三位数", "科目组[1-101]已经存在", "名称不能为空" }, ui.Messages);
                     Assert.Equal("其他流动资产", Node(f, "1-103").Text);
 
@@ -655,22 +643,22 @@ namespace Tests
                         Assert.False(Get<NumericUpDown>(d, "numGroupID").Enabled);
                         FillGroup(d, 0, -1, "其它流动资产");
                     };
-                    XBasUi.Click(f, "ToolModifyGroup_Click");
+                    TestDb.Click(f, "ToolModifyGroup_Click");
                     Assert.Equal("其它流动资产", Node(f, "1-103").Text);
                     Assert.Equal("其它流动资产", Pub.Lite.GetStr("select Name from bas_acctgroup where TypeID=1 and GroupID=103"));
 
                     // The root node is no group: editing it opens nothing and does not throw.
                     int dialogs = ui.Dialogs.Count;
                     tree.SelectedNode = tree.Nodes[0];
-                    XBasUi.Click(f, "ToolModifyGroup_Click");
+                    TestDb.Click(f, "ToolModifyGroup_Click");
                     Assert.Equal(dialogs, ui.Dialogs.Count);
 
                     // Delete: a group in use is refused, an unused one goes.
                     tree.SelectedNode = Node(f, "1-101");
-                    XBasUi.Click(f, "ToolDelGroup_Click");
+                    TestDb.Click(f, "ToolDelGroup_Click");
                     Assert.NotNull(Node(f, "1-101"));
                     tree.SelectedNode = Node(f, "1-103");
-                    XBasUi.Click(f, "ToolDelGroup_Click");
+                    TestDb.Click(f, "ToolDelGroup_Click");
                     Assert.Null(Node(f, "1-103"));
                     Assert.Equal(new[] {
                         "你确定要删除[1-101]流动资产吗？", "有会计科目使用不能删除",
@@ -697,9 +685,9 @@ namespace Tests
                         DataGridViewRow code = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ColName"].Value.ToString() == "Code");
                         code.Cells["ColTitle"].Value = "科目代码";
                         code.Cells["ColWidth"].Value = 150;
-                        XBasUi.Click(d, "toolSave_Click");
+                        TestDb.Click(d, "toolSave_Click");
                     };
-                    XBasUi.Click(f, "toolFormat_Click");
+                    TestDb.Click(f, "toolFormat_Click");
                     Assert.Empty(ui.Messages);
                 }
                 Assert.Equal(typeof(peltaNor.Basic.Account).GetProperties().Length,
@@ -713,7 +701,7 @@ namespace Tests
                 Application.DoEvents();
                 var g = Get<DataGridView>(lf, "dataGridView1");
                 Assert.Equal("科目代码", g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ColName"].Value.ToString() == "Code").Cells["ColTitle"].Value);
-                XBasUi.Click(lf, "toolDefault_Click");
+                TestDb.Click(lf, "toolDefault_Click");
                 Assert.Equal(0, Pub.Lite.GetInt("select count(1) from sys_listformat where FormName='KjkmList'"));
                 Assert.Equal("Code", g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ColName"].Value.ToString() == "Code").Cells["ColTitle"].Value);
                 lf.Dispose();
@@ -763,10 +751,10 @@ namespace Tests
                 ui.OnDialog = d =>
                 {
                     Get<TextBox>(d, "textBoxCode").Text = "01";
-                    XBasUi.Click(d, "toolSave_Click");
+                    TestDb.Click(d, "toolSave_Click");
                     Get<TextBox>(d, "textBoxName").Text = "直接材料";
                     Get<TextBox>(d, "textBoxMnemonicCode").Text = "zjcl";
-                    XBasUi.Click(d, "toolSave_Click");
+                    TestDb.Click(d, "toolSave_Click");
                 };
                 result = f.ShowDialog();
                 Assert.Equal(new[] { "代码、名称不能为空！", "保存完成！" }, ui.Messages);
@@ -785,7 +773,7 @@ namespace Tests
                 {
                     Assert.Equal("直接材料", Get<TextBox>(d, "textBoxName").Text);
                     Get<TextBox>(d, "textBoxName").Text = "直接人工";
-                    XBasUi.Click(d, "toolSave_Click");
+                    TestDb.Click(d, "toolSave_Click");
                 };
                 result = e.ShowDialog();
                 Assert.Equal(new[] { "保存完成！" }, ui.Messages);
@@ -813,7 +801,7 @@ namespace Tests
                     grid.Rows.Add("包", "6");
                     grid.Rows.Add("件", "1");   // ratio 1 is the base unit itself: dropped
                     grid.Rows.Add("坏", "abc"); // not a number: dropped
-                    XBasUi.Click(f, "toolSave_Click");
+                    TestDb.Click(f, "toolSave_Click");
                 };
                 result = d.ShowDialog();
             }
@@ -843,7 +831,7 @@ namespace Tests
                     Assert.Equal(2, grid.Rows.Count);
                     Assert.Equal("外购入库凭证", grid.Rows[1].Cells["ColName"].Value);
                     grid.CurrentCell = grid.Rows[1].Cells["ColName"];
-                    XBasUi.Click(f, "buttonOK_Click");
+                    TestDb.Click(f, "buttonOK_Click");
                 };
                 result = d.ShowDialog();
             }
@@ -856,7 +844,7 @@ namespace Tests
             empty.list = new peltaNor.Finance.Vouchertpl[0];
             empty.Show();
             Application.DoEvents();
-            XBasUi.Click(empty, "buttonOK_Click");
+            TestDb.Click(empty, "buttonOK_Click");
             Assert.Equal(DialogResult.None, empty.DialogResult);
             Assert.Equal(0, empty.ID);
             empty.Dispose();
@@ -878,10 +866,10 @@ namespace Tests
                     Assert.Equal(4, grid.Rows.Count);
                     Assert.Equal("选择物料", f.Text);
                     Get<TextBox>(f, "textBoxFind").Text = "螺";
-                    XBasUi.Click(f, "buttonFind_Click");
+                    TestDb.Click(f, "buttonFind_Click");
                     Assert.Equal(2, grid.Rows.Count);
                     grid.CurrentCell = grid.Rows[1].Cells["ColName"];
-                    XBasUi.Click(f, "buttonOK_Click");
+                    TestDb.Click(f, "buttonOK_Click");
                 };
                 result = d.ShowDialog();
                 Assert.Empty(ui.Messages);
@@ -896,7 +884,7 @@ namespace Tests
             none.Show();
             Application.DoEvents();
             Assert.Equal(0, Get<DataGridView>(none, "dataGridView1").Rows.Count);
-            XBasUi.Click(none, "buttonOK_Click");
+            TestDb.Click(none, "buttonOK_Click");
             Assert.Equal(DialogResult.None, none.DialogResult);
             Assert.Equal("", none.FNumber);
             none.Dispose();
@@ -923,7 +911,7 @@ namespace Tests
                 int n = grid.Rows.Count;
 
                 Assert.Equal("", branoNo.Basic.Itemtype.Add(new peltaNor.Basic.Itemtype { Code = "98", Name = "合同" }));
-                XBasUi.Click(f, "toolRefresh_Click");
+                TestDb.Click(f, "toolRefresh_Click");
                 Assert.Equal(n + 1, grid.Rows.Count);
                 Assert.Equal("合同", name(10001));
                 Assert.Equal((n + 1).ToString(), Get<Label>(f, "labelRecNum").Text);
@@ -949,13 +937,13 @@ namespace Tests
                 Assert.Equal(0.5m, grid.Rows[0].Cells["ColInPrice"].Value);
 
                 Get<ToolStripTextBox>(f, "searchVal").Text = "钢";
-                XBasUi.Click(f, "toolRefresh_Click");
+                TestDb.Click(f, "toolRefresh_Click");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("钢板", grid.Rows[0].Cells["ColWlName"].Value);
 
                 Get<ToolStripTextBox>(f, "searchVal").Text = "";
                 Pub.Lite.Update("insert into bas_wl_price(WlID, Year, Period, InPrice, OutPrice) values(101, 2026, 2, 0.55, 0.65)");
-                XBasUi.Click(f, "toolRefresh_Click");
+                TestDb.Click(f, "toolRefresh_Click");
                 Assert.Equal(3, grid.Rows.Count);
                 // Newest period first.
                 Assert.Equal(2, grid.Rows[0].Cells["ColPeriod"].Value);
