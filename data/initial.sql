@@ -321,6 +321,11 @@ insert into fin_rptparam(ID, FKey, Value) values
   (2001, 'Year', '2026'), (2001, 'Year2', '2026'), (2001, 'Period', '1'), (2001, 'Period2', '1'), (2001, 'Currency', '0'),
   (2001, 'UnPostedVch', 'False');
 
+-- 默认凭证打印设置（evriNo.Finance.Voucher.Prints 取 FDefault=1 的一行；尺寸为 1/100 英寸，TaoDa 0 时连表格线一起打印）
+insert into fin_voucher_print_set(Name, Title, FDefault, TaoDa, Landscape, Width, Height, Top, Left, Rows, Col1Width, Col2Width,
+  Col3Width, Col4Width, RowHeight, HeadHeight, EndHeight, TitleFontSize, ContentFontSize, Attachments)
+  values('默认', '记账凭证', 1, 0, 0, 945, 551, 20, 20, 5, 200, 300, 150, 150, 30, 20, 30, 16, 10, 0);
+
 -- 可生成凭证的单据及其字段，和一个领料单模板（借 生产成本，贷 原材料）
 insert into fin_vouchertpl_bill(BillName, FTable, MxTable, TranType, Kind) values
   ('外购入库单', 'jxc_stockbill', 'jxc_stockbillmx', 'WGRK', 'jxc_stockbill'),

@@ -244,6 +244,13 @@ namespace Tests
                 Assert.Equal(DialogResult.None, e.DialogResult);
                 Assert.Equal(1, Pub.Lite.GetInt("select count(1) from bas_account where Code='1001'"));
                 Assert.Equal(34, Pub.Lite.GetInt("select count(1) from bas_account"));
+                // The same window then saves a good code as a new account.
+                using (var ui = new XBasUi())
+                {
+                    FillKjkm(e, "1002.02", "建设银行", 101, 1);
+                    Assert.Equal(new[] { "保存完成！" }, ui.Messages);
+                }
+                Assert.Equal(1, Pub.Lite.GetInt("select count(1) from bas_account where Code='1002.02'"));
             }
             finally { e.Dispose(); }
         }
@@ -888,6 +895,39 @@ namespace Tests
             Assert.Equal(DialogResult.None, none.DialogResult);
             Assert.Equal("", none.FNumber);
             none.Dispose();
+        }
+
+        [Fact]
+        public void ItemFind_EnterInTheSearchBoxSearchesInTheListPicks()
+        {
+            TestDb.Fresh();
+            Pub.Lite.Update("insert into bas_wlitem(Code, Name, MnemonicCode, Unit) values('01.001', '螺丝钉', 'lsd', '个'), ('01.002', '螺母', 'lm', '个')");
+            var d = new ItemFind("选择物料", "", "bas_wlitem", 0, "", "1");
+            DialogResult result;
+            using (var ui = new XBasUi())
+            {
+                ui.OnDialog = f =>
+                {
+                    var box = Get<TextBox>(f, "textBoxFind");
+                    var grid = Get<DataGridView>(f, "dataGridView1");
+                    // Enter as the message loop hands it on (WM_KEYDOWN, VK_RETURN) to the focused control.
+                    Func<Control, bool> enter = c =>
+                    {
+                        c.Focus();
+                        Message m = Message.Create(c.Handle, 0x100, (IntPtr)13, IntPtr.Zero);
+                        return c.PreProcessMessage(ref m);
+                    };
+                    box.Text = "lsd";
+                    Assert.True(enter(box));
+                    Assert.Equal(DialogResult.None, f.DialogResult);
+                    Assert.Equal(1, grid.Rows.Count);
+                    Assert.True(enter(grid));
+                };
+                result = d.ShowDialog();
+            }
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("螺丝钉", d.FName);
+            d.Dispose();
         }
 
         [Fact]

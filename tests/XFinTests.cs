@@ -156,5 +156,53 @@ namespace Tests
             Assert.Equal("4", p["Period2"]);
             Assert.Equal("5", Statement.ParamQuery("2000")["Period2"]);
         }
+
+        [Fact]
+        public void StatementParamsReopenWithTheSavedValues()
+        {
+            TestDb.Fresh();
+            var s = new SYBParam();
+            s.Show();
+            Ctl<TextBox>(s, "textBoxPeriod").Text = "2";
+            Ctl<TextBox>(s, "textBoxPeriod2").Text = "5";
+            Ctl<ComboBox>(s, "comboCurrency").SelectedIndex = 1;
+            Ctl<CheckBox>(s, "checkWGZ").Checked = true;
+            Ctl<Button>(s, "buttonOK").PerformClick();
+            s = new SYBParam();
+            s.Show();
+            Assert.Equal("2026 2 5 人民币 True", string.Join(" ", Ctl<TextBox>(s, "textBoxYear").Text, Ctl<TextBox>(s, "textBoxPeriod").Text,
+                Ctl<TextBox>(s, "textBoxPeriod2").Text, Ctl<ComboBox>(s, "comboCurrency").Text, Ctl<CheckBox>(s, "checkWGZ").Checked));
+            s.Close();
+
+            var l = new LRBParam();
+            l.Show();
+            Assert.Equal("1", Ctl<TextBox>(l, "textBoxPeriod").Text);
+            Ctl<TextBox>(l, "textBoxPeriod").Text = "3";
+            Ctl<Button>(l, "buttonOK").PerformClick();
+            l = new LRBParam();
+            l.Show();
+            Assert.Equal("3", Ctl<TextBox>(l, "textBoxPeriod").Text);
+            Assert.Equal("(综合本位币)", Ctl<ComboBox>(l, "comboCurrency").Text);
+            l.Close();
+        }
+
+        [Fact]
+        public void PrintsLaysOutEachVoucherWithTheDefaultPrintSet()
+        {
+            TestDb.Fresh();
+            var a = Vch("2026-01-10", false);
+            var b = Vch("2026-01-20", false);
+            PrintdataPage page = branoNo.Finance.Voucher.Prints(new[] { a.ID, b.ID });
+            Assert.Equal(2, page.Pages);
+            Assert.Equal("记账凭证", page.PrintSet.Title);
+            foreach (int n in new[] { 1, 2 })
+            {
+                var texts = new List<string>();
+                foreach (Printdata t in page.List) if (t.Page == n) texts.Add(t.FText);
+                Assert.Contains("1001库存现金", texts);
+                Assert.Contains("1002.01银行存款_工商银行", texts);
+                Assert.Contains("100", texts);
+            }
+        }
     }
 }

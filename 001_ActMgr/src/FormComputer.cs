@@ -9,6 +9,9 @@ namespace ActMgr
     /// </summary>
     public partial class FormComputer : Form
     {
+        // 最近修改了描述的行（回车后当前行会下移）；-1 为没有
+        private int editRow = -1;
+
         public FormComputer()
         {
             InitializeComponent();
@@ -22,16 +25,23 @@ namespace ActMgr
         private void LoadData()
         {
             dataGridView1.DataSource = branoNo.System.Computer.List();
+            editRow = -1;
+        }
+
+        private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            editRow = e.RowIndex;
         }
 
         private void toolSave_Click(object sender, EventArgs e)
         {
             if (dataGridView1.CurrentCell == null) return;
             dataGridView1.EndEdit();
+            int row = editRow >= 0 ? editRow : dataGridView1.CurrentCell.RowIndex;
 
             Dictionary<string, object> p = new Dictionary<string, object>();
-            p["ID"] = Convert.ToInt32(dataGridView1["ColID", dataGridView1.CurrentCell.RowIndex].Value);
-            p["Description"] = Convert.ToString(dataGridView1["ColDescription", dataGridView1.CurrentCell.RowIndex].Value);
+            p["ID"] = Convert.ToInt32(dataGridView1["ColID", row].Value);
+            p["Description"] = Convert.ToString(dataGridView1["ColDescription", row].Value);
             Reload(branoNo.System.Computer.Edit(p));
         }
 

@@ -182,7 +182,7 @@ namespace ActMgr
                 }
                 else
                 {
-                    if (MessageBox.Show("你确定要删除AID为【" + id + "】账套吗？", "启用确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                    if (MessageBox.Show("你确定要删除AID为【" + id + "】账套吗？", "删除确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
                         branoNo.System.ActMgr.Delete(id);
                         LoadData();

@@ -120,6 +120,23 @@ namespace xBas
             }
         }
 
+        /// <summary>
+        /// 回车：在查找框里是查找（否则 AcceptButton 先于 textBoxFind_KeyPress 取走回车），在列表里是确定（否则列表只把它当作下移一行）。
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Enter && textBoxFind.Focused)
+            {
+                Query();
+                return true;
+            }
+            if (keyData == Keys.Enter && dataGridView1.Focused && Pick())
+            {
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         private void buttonOK_Click(object sender, EventArgs e)
         {
             Pick();

@@ -184,6 +184,8 @@ namespace xBas
         /// </summary>
         private string SaveData()
         {
+            // 新增时每次保存都从 ID 0 开始（被拒绝的保存可能已给 item 分配了新 ID）
+            if (mode == "New") item.ID = 0;
             item.Code = textBoxCode.Text.Trim();
             item.Name = textBoxName.Text.Trim();
             item.MnemonicCode = textBoxMnemonicCode.Text.Trim();

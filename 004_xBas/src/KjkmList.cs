@@ -86,6 +86,8 @@ namespace xBas
         private void KjkmList_Load(object sender, EventArgs e)
         {
             splitContainer1.SplitterDistance = Pub.Other_SplitterDistance;
+            // Under Mono a ToolStripTextBox stays as wide as its text; keep the search box at its designed width.
+            searchVal.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
             // Keeps the tree width fixed while the form is resized, so only the grid grows.
             splitContainer1.FixedPanel = FixedPanel.Panel1;
             // The grid follows the right panel, which also changes when the tree is hidden or the

@@ -36,6 +36,8 @@ namespace xBas
 
         private void WlPriceList_Load(object sender, EventArgs e)
         {
+            // Under Mono a ToolStripTextBox stays as wide as its text; keep the search box at its designed width.
+            searchVal.TextBox.MinimumSize = new Size(160, 0);
             Query();
         }
 

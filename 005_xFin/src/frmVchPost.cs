@@ -240,6 +240,19 @@ namespace xFin
             comboCurrency.DisplayMember = "Value";
             comboCurrency.SelectedIndex = 0;
 
+            // Main 按功能代码打开时没有给字段赋值：取上次确定时保存的参数（2001）
+            if (Year == null)
+            {
+                Dictionary<string, string> p = branoNo.Finance.Statement.ParamQuery("2001");
+                if (p.Count > 0)
+                {
+                    Year = p["Year"];
+                    Period = p["Period"];
+                    Currency = p["Currency"];
+                    UnPostedVch = p["UnPostedVch"] == "True";
+                }
+            }
+
             textBoxYear.Text = Year;
             textBoxPeriod.Text = Period;
 
@@ -474,6 +487,20 @@ namespace xFin
             comboCurrency.ValueMember = "Key";
             comboCurrency.DisplayMember = "Value";
             comboCurrency.SelectedIndex = 0;
+
+            // Main 按功能代码打开时没有给字段赋值：取上次确定时保存的参数（2000）
+            if (Year == null)
+            {
+                Dictionary<string, string> p = branoNo.Finance.Statement.ParamQuery("2000");
+                if (p.Count > 0)
+                {
+                    Year = p["Year"];
+                    Period = p["Period"];
+                    Period2 = p["Period2"];
+                    Currency = p["Currency"];
+                    UnPostedVch = p["UnPostedVch"] == "True";
+                }
+            }
 
             textBoxYear.Text = Year;
             textBoxPeriod.Text = Period;
