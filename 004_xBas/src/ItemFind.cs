@@ -111,17 +111,8 @@ namespace xBas
             Query();
         }
 
-        private void textBoxFind_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (e.KeyChar == Convert.ToChar(13))
-            {
-                Query();
-                e.Handled = true;
-            }
-        }
-
         /// <summary>
-        /// 回车：在查找框里是查找（否则 AcceptButton 先于 textBoxFind_KeyPress 取走回车），在列表里是确定（否则列表只把它当作下移一行）。
+        /// 回车：在查找框里是查找（否则 AcceptButton 取走回车去确定），在列表里是确定（否则列表只把它当作下移一行）。
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -174,7 +165,6 @@ namespace xBas
             textBoxFind.Name = "textBoxFind";
             textBoxFind.Size = new Size(300, 25);
             textBoxFind.TabIndex = 0;
-            textBoxFind.KeyPress += new KeyPressEventHandler(textBoxFind_KeyPress);
             // buttonFind
             buttonFind.Location = new Point(316, 8);
             buttonFind.Name = "buttonFind";
