@@ -668,6 +668,7 @@ namespace Main
         {
             string Klass = "0";
             // 点击左边类目列表
+            if (listBoxTopClass.SelectedItem == null) return;
             Klass = ((System.Collections.DictionaryEntry)listBoxTopClass.SelectedItem).Key.ToString();
 
             DataRow[] drs = menuTable.Select("PID='" + Klass.Substring(0, 1) + "'", "FIndex");
