@@ -254,7 +254,7 @@ namespace xFin
 			{
 				DataGridViewPaintParts allParts = DataGridViewPaintParts.All;
 				bool paintBackground = (e.PaintParts & allParts) != 0;
-				bool paintForeground = (((e.PaintParts & allParts) == 0) &&
+				bool paintForeground = (((e.PaintParts & allParts) != 0) &&
 								((e.ColumnIndex == dgv.Columns["ColID"].Index
 									|| e.ColumnIndex == dgv.Columns["ColFDefault"].Index
 									|| e.ColumnIndex == dgv.Columns["ColFTable"].Index
