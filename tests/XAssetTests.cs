@@ -182,6 +182,11 @@ namespace Tests
             Assert.Equal(0, c.CleanVoucherID);
             Assert.Equal(8000M, c.JinZhi);
             Assert.Equal(0, Pub.Lite.GetInt("select count(1) from fin_voucher"));
+
+            // 已提足折旧（净值 0）的卡片清理后也列在“已清理”下
+            Pub.Lite.Update("update asset_card set LeiJiZheJiu=8000,JinZhi=0");
+            Assert.Equal("", branoNo.Asset.Card.CleanVchMake(id));
+            Assert.Equal("ZC001", branoNo.Asset.Card.List(new System.Collections.Generic.Dictionary<string, string> { { "Clean", "1" } })[0].Code);
         }
 
         static AssetWorkloadEdit Workload(string mode, int id)

@@ -45,11 +45,11 @@ namespace branoNo.Asset
             {
                 if (p["Clean"] == "0")
                 {
-                    s = s + " and t1.CleanAmt=0";
+                    s = s + " and t1.CleanVoucherID=0";
                 }
                 else if (p["Clean"] == "1")
                 {
-                    s = s + " and t1.CleanAmt>0";
+                    s = s + " and t1.CleanVoucherID>0";
                 }
             }
             s = s + " order by t1.Code";
@@ -167,7 +167,7 @@ namespace branoNo.Asset
             peltaNor.Finance.Voucher ji = new peltaNor.Finance.Voucher();
             ji.CreateDate = item.RecordDate;
             ji.SrcTable = "asset_card";
-            string s1 = "select id from bas_voucher_type where fdefault = 1";
+            string s1 = "select id from bas_voucher_type where tid=" + yPub.Pub.TID + " and fdefault = 1";
             ji.VoucherTypeID = yPub.Pub.Lite.GetInt(s1);
 
             List<peltaNor.Finance.Vouchermx> mxs = new List<peltaNor.Finance.Vouchermx>();
@@ -257,7 +257,7 @@ namespace branoNo.Asset
             ji.SrcTable = "asset_card";
             // SrcField tells the voucher layer the link lives in CleanVoucherID, not VoucherID.
             ji.SrcField = "CleanVoucherID";
-            string s1 = "select id from bas_voucher_type where fdefault = 1";
+            string s1 = "select id from bas_voucher_type where tid=" + yPub.Pub.TID + " and fdefault = 1";
             ji.VoucherTypeID = yPub.Pub.Lite.GetInt(s1);
 
             List<peltaNor.Finance.Vouchermx> mxs = new List<peltaNor.Finance.Vouchermx>();
@@ -269,7 +269,10 @@ namespace branoNo.Asset
             decimal v = (item.YuanZhi - item.QcZheJiu - item.LeiJiZheJiu);
             mx.AmountFor = v;
             mx.Amount = v;
-            mxs.Add(mx);
+            if (v != 0)
+            {
+                mxs.Add(mx);
+            }
 
             peltaNor.Finance.Vouchermx mx1 = new peltaNor.Finance.Vouchermx();
             mx1.Explanation = "固定资产清理:" + item.Name;
@@ -278,7 +281,7 @@ namespace branoNo.Asset
             mx1.DC = 1;
             mx1.AmountFor = (item.QcZheJiu + item.LeiJiZheJiu);
             mx1.Amount = mx1.AmountFor;
-            // Depreciation line is added only when nonzero; the clearing and asset lines are
+            // The clearing and depreciation lines are added only when nonzero; the asset line is
             // always added.
             if (mx1.Amount != 0)
             {
@@ -302,8 +305,8 @@ namespace branoNo.Asset
             ji = (peltaNor.Finance.Voucher)rst.Data;
             item.CleanVoucherID = ji.ID;
             item.CleanVoucherName = "记-" + ji.Code.ToString();
-            // CleanAmt keeps the disposed net value so CleanVchDel can restore JinZhi, and a value
-            // above zero marks the card as disposed for the Clean filter.
+            // CleanAmt keeps the disposed net value so CleanVchDel can restore JinZhi; the Clean
+            // filter marks the card as disposed by its CleanVoucherID.
             item.CleanAmt = v;
             item.JinZhi = 0;
             item.CleanAt = DateTime.Today;
