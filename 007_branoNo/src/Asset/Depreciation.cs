@@ -168,6 +168,7 @@ namespace branoNo.Asset
                 var sql = "select ifnull(sum(Amt),0) from asset_depreciation where zcid=" + item.ID + " and year*12+period<"+ year +"*12+"+ period + "";
                 decimal yijiti = Pub.Lite.GetDecimal(sql); //已计提折旧金额
                 // (total − amounts already charged) / months remaining.
+                if (prd <= 0) return 0M;
                 decimal cal = (total- yijiti) / prd;  //直线折旧方式
                 return cal;
             }
@@ -194,6 +195,7 @@ namespace branoNo.Asset
                 rz = rz + i;  //年日子相加
             }
             int ysx = hs - njdprd +1;  //第几年 
+            if (ysx < 0) ysx = 0;
             decimal total = item.YuanZhi - item.QcZheJiu - item.YuJiJinCanZhi;  //应计提总额 
             // Example: total 15000, hs 5, one year used gives ysx 5, and 15000×5/15/12 = 416.67 a
             // month.
