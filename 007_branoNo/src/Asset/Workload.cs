@@ -26,8 +26,8 @@ namespace branoNo.Asset
 
         public static string Save(peltaNor.Asset.Workload item)
         {
-            // TID is always set to 1 on save.
-            item.TID = 1;
+            // TID is set to the current tenant on save.
+            item.TID = Pub.TID;
             //工作量
             item.UpdateAt = DateTime.Now;
             int flag = Ado.Save<peltaNor.Asset.Workload>(item);
