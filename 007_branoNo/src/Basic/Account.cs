@@ -201,7 +201,7 @@ namespace branoNo.Basic
                 int i = item.Code.LastIndexOf(".");
                 //更新上级明细状态为非明细
                 Dictionary<int, string> p = new Dictionary<int, string> { { Pub.TID, item.Code.Substring(0, i) } };
-                var item0 = Ado.Item<peltaNor.Basic.Account>("code='" + item.Code.Substring(0, i).Replace("'", "''") + "'","");
+                var item0 = Ado.Item<peltaNor.Basic.Account>("tid=" + Pub.TID + " and code='" + item.Code.Substring(0, i).Replace("'", "''") + "'","");
                 // The parent is written only when its flag is actually set.
                 if (item0.Detail==1)
                 {
@@ -395,7 +395,7 @@ namespace branoNo.Basic
 	            from bas_account t1 
 	            left join bas_itemdetail t2 on t1.DetailID=t2.ID and t1.tid=t2.tid
 	            left join bas_currency t3 on t1.CurrencyID=t3.ID and t1.tid=t3.tid
-	            where t1.tid=1 and t1.Detail=1 and t1.Code='" + code?.Replace("'", "''") + "'";
+	            where t1.tid=" + Pub.TID + " and t1.Detail=1 and t1.Code='" + code?.Replace("'", "''") + "'";
 
             DataRow dr = Pub.Lite.GetDataRow(sql);
 
@@ -411,7 +411,7 @@ namespace branoNo.Basic
 	            from bas_account t1 
 	            left join bas_itemdetail t2 on t1.DetailID=t2.ID and t1.tid=t2.tid
 	            left join bas_currency t3 on t1.CurrencyID=t3.ID and t1.tid=t3.tid
-	            where t1.tid=1 and t1.Detail=1 and (t1.Code like '%" + where?.Replace("'", "''") + "%' or t1.FullName like '%" + where?.Replace("'", "''") + "%')";
+	            where t1.tid=" + Pub.TID + " and t1.Detail=1 and (t1.Code like '%" + where?.Replace("'", "''") + "%' or t1.FullName like '%" + where?.Replace("'", "''") + "%')";
             DataTable dt = Pub.Lite.GetDataTable(sql);
             return dt;
         }
@@ -536,7 +536,7 @@ namespace branoNo.Basic
         {
             string sql = @"select a.*,b.Name CurrencyName,ifnull(c.DetailMx,'') DetailMx from bas_account a left join bas_currency b on a.CurrencyID=b.ID and a.tid=b.tid
 	        left join bas_itemdetail c on a.DetailID=c.ID and a.tid=c.tid
-	        where a.tid=1 and a.detail=1 order by a.Code";
+	        where a.tid=" + Pub.TID + " and a.detail=1 order by a.Code";
 
             DataTable dt = Pub.Lite.GetDataTable(sql);
 
