@@ -59,15 +59,15 @@ namespace branoNo.Basic
         /// <returns></returns>
         public static DataTable List(Dictionary<string, string> p)
         {
-            // Reads every customer with no TID filter, so rows of all TIDs are listed.
-            var szsql = "select * from bas_customer";
-            // An empty or absent "where" key returns the full table.
+            // Reads customers of the current TID only.
+            var szsql = "select * from bas_customer where TID=" + Pub.TID.ToString();
+            // An empty or absent "where" key returns every customer of the current TID.
             if (p.ContainsKey("where") && p["where"] != "")
             {
                 // Single quotes are doubled so the search text stays inside the SQL string
                 // literal. For example, O'Neil becomes O''Neil.
                 var szwhere = p["where"].Replace("'", "''");
-                szsql += " where (Code like '%" + szwhere + "%' or Name like '%" + szwhere + "%')";
+                szsql += " and (Code like '%" + szwhere + "%' or Name like '%" + szwhere + "%')";
             }
             var tb = Pub.Lite.GetDataTable(szsql);
             // Adds readable status names derived from FStatus before the table reaches the grid.
