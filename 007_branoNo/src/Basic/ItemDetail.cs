@@ -141,7 +141,7 @@ namespace branoNo.Basic
         /// <summary>
         /// A combination is accepted only if no type ID is 0 and the item IDs are all zero or all
         /// non-zero. For example {3:0, 7:0} and {3:15, 7:2} pass, {3:15, 7:0} fails, and an empty
-        /// map passes.
+        /// map fails.
         /// </summary>
         public static bool CheckDetailID(Dictionary<uint, uint> m)
         {
@@ -162,7 +162,7 @@ namespace branoNo.Basic
                     numNotNull++;
                 }
             }
-            if (numIsNull == m.Count || numNotNull == m.Count)
+            if (m.Count > 0 && (numIsNull == m.Count || numNotNull == m.Count))
             {
                 return true;
             }
