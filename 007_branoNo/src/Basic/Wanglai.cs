@@ -121,7 +121,7 @@ namespace branoNo.Basic
 
         public static peltaNor.Basic.Wanglai Get(Dictionary<string, string> p)
         {
-            var sql = "select * from bas_wanglai where tid=1";
+            var sql = "select * from bas_wanglai where tid=" + Pub.TID;
             if (p.ContainsKey("ID"))
             {
                 sql = sql + " and id=" + Convert.ToInt32(p["ID"]);
@@ -168,6 +168,10 @@ namespace branoNo.Basic
             p.CreateAt = oldp.CreateAt;
             p.UpdateAt = DateTime.Now;
             var flag = Ado.Update<peltaNor.Basic.Wanglai>(p);
+            if (flag < 1)
+            {
+                return "修改失败！";
+            }
             // Refreshes description codes for table type 12 with this row's ID.
             ItemDetail.UpdateDescriptionCode(12, p.ID);//INT TableType,int TableID
             return "";
