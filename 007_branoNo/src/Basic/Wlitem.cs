@@ -36,7 +36,7 @@ namespace branoNo.Basic
             //查看之前是否已经存在数
             foreach (DataRow dr in dt.Rows)
             {
-                string sql = "select * from bas_wlitem where code='"+SqlValue.Str(dr["代码"].ToString())+"'";
+                string sql = "select * from bas_wlitem where tid=" + Pub.TID.ToString() + " and code='"+SqlValue.Str(dr["代码"].ToString())+"'";
                 peltaNor.Basic.Wlitem hist= evriNo.Ado.Item<peltaNor.Basic.Wlitem>(sql);
                 // A code that already exists is skipped, not updated. A code repeated within the
                 // sheet is inserted once, because the later lookup finds the earlier insert.
@@ -93,7 +93,7 @@ namespace branoNo.Basic
 		    from bas_wlitem t1 left join bas_auxattr_wl t2 on t1.AuxID=t2.ID and t1.tid=t2.tid 
             left join bas_stock t3 on t1.DefaultStockID=t3.ID and t1.tid=t3.tid
              left join bas_stockplace t4 on t1.DefaultSPID=t4.id and t1.tid=t4.tid
-            where 1=1";
+            where t1.tid=" + Pub.TID.ToString();
             // findstr matches anywhere in code, name or model.
             if(p!=null && p.ContainsKey("findstr") && p["findstr"] != "")
             {
@@ -219,16 +219,16 @@ namespace branoNo.Basic
                     if (item.Units != null && item.Units != "")
                     {
                         //重新添加
-                        string[] sunitArr = item.Units.Split(';');
+                        string[] sunitArr = item.Units.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                         for (int i = 0; i < sunitArr.Length; i++)
                         {
                             // Each entry is split at "=", and the ratio is the text before "(".
                             // For example, "Box=12(pcs)" gives name Box and ratio 12. An entry
-                            // without "=" or "(" throws.
+                            // without "(" uses all text after "=" as the ratio.
                             string[] unitItem = sunitArr[i].Split('=');
                             string unitName = unitItem[0];
                             int j = unitItem[1].IndexOf("(");
-                            string ratio = unitItem[1].Substring(0,j);
+                            string ratio = j >= 0 ? unitItem[1].Substring(0,j) : unitItem[1];
                             decimal d = Convert.ToDecimal(ratio);
                             peltaNor.Basic.WlUnit wlunit = new peltaNor.Basic.WlUnit
                             {
