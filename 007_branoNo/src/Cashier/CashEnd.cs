@@ -37,8 +37,8 @@ namespace branoNo.Cashier {
                 year2++;
             }
 
-            // This check reads tid=1 and only refuses when the value is exactly "false".
-            string sql = @"select value from sys_param where tid=1 and ftype='Cashier' and fkey='IniAudit'";
+            // This check only refuses when the value is exactly "false".
+            string sql = @"select value from sys_param where tid=" + Pub.TID + " and ftype='Cashier' and fkey='IniAudit'";
             string IniAudit = Pub.Lite.GetStr(sql);
             if (IniAudit == "false") {
                 return "出纳系统尚未初始化,不能结账！";
@@ -46,11 +46,13 @@ namespace branoNo.Cashier {
 
             //从出纳单据表生成余额表
             sql = @"select AccountID,sum(case when Amount>0 then Amount else 0 end) Debit,sum(case when Amount<0 then -Amount else 0 end) Credit 
-            from cash_cashierbill where tid =1 and cast(strftime('%Y',CreateDate) as INTEGER) =" + CurrentYear + 
+            from cash_cashierbill where tid =" + Pub.TID + " and cast(strftime('%Y',CreateDate) as INTEGER) =" + CurrentYear + 
                 " and cast(strftime('%m',CreateDate) as INTEGER) =" + CurrentPeriod + " group by AccountID";
             var dt1 = Pub.Lite.GetDataTable(sql);
-            // Only accounts that had bills this month are updated. The others keep the values they
-            // were seeded with.
+            // All rows of the month are first reset to zero movement, then accounts that had bills
+            // this month are updated.
+            sql = "update cash_balance set Debit=0,Credit=0,EndBalance=BeginBalance where TID=" + Pub.TID + " and Year=" + CurrentYear + " and Period=" + CurrentPeriod;
+            Pub.Lite.Update(sql);
             foreach (DataRow r in dt1.Rows) {
                 sql = @"update cash_balance
                 set Debit=" + r["Debit"] + ",Credit=" + r["Credit"] +
@@ -61,11 +63,16 @@ namespace branoNo.Cashier {
             }
             
             // In the start period, prior YTD comes from the opening figures in cash_account. After
-            // that it comes from the previous period's balance row.
+            // that it comes from the previous period's balance row, except in period 1, where YTD
+            // restarts for the new year.
             if (StartYear == CurrentYear && StartPeriod == CurrentPeriod) {
                 sql = @"update cash_balance
 			    set YtdDebit=Debit+(select YtdDebit from cash_account where TID=" + Pub.TID + @" and AccountID=cash_balance.AccountID)
                 ,YtdCredit =Credit+(select YtdCredit from cash_account where TID="+Pub.TID+@" and AccountID=cash_balance.AccountID)
+			    where TID=" + Pub.TID + " and Year=" + CurrentYear + " and Period=" + CurrentPeriod;
+                Pub.Lite.Update(sql);
+            } else if (CurrentPeriod == 1) {
+                sql = @"update cash_balance set YtdDebit=Debit,YtdCredit=Credit
 			    where TID=" + Pub.TID + " and Year=" + CurrentYear + " and Period=" + CurrentPeriod;
                 Pub.Lite.Update(sql);
             } else {
