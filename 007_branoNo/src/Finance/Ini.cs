@@ -116,6 +116,11 @@ namespace branoNo.Finance
             if (rtn != "")
                 return rtn;
 
+            if (Pub.Lite.GetInt("select count(1) from fin_balance") > 0)
+            {
+                return "期初已经过账,不能重复过账!";
+            }
+
             string Year = evriNo.System.Param.GetValue("Finance", "StartYear");
             string Period = evriNo.System.Param.GetValue("Finance", "StartPeriod");
 
@@ -152,7 +157,7 @@ namespace branoNo.Finance
 
             // Signed opening amounts should add up to 0. For example, 100 on the debit side and
             // -100 on the credit side give 0; 150 and -100 give 50, reported as debit over.
-            string sql = "select round(sum(Amount),2) Amount,round(sum(YtdDebit),2) YtdDebit,round(sum(YtdCredit),2) YtdCredit from fin_balini";
+            string sql = "select round(sum(t1.Amount*t2.ExchangeRate),2) Amount,round(sum(t1.YtdDebit*t2.ExchangeRate),2) YtdDebit,round(sum(t1.YtdCredit*t2.ExchangeRate),2) YtdCredit from fin_balini t1 inner join bas_currency t2 on t1.CurrencyID=t2.ID";
             DataRow dr = Pub.Lite.GetDataRow(sql);
             IniCheck o = (IniCheck)yDataTable.ToObject(dr, (new IniCheck()).GetType());
             if (o.Amount > 0)
@@ -251,9 +256,18 @@ namespace branoNo.Finance
                 }
             }
 
-            // Importing replaces every opening row for the currency, including item-level rows,
-            // before reading any file row. A failure partway through leaves only the rows inserted
-            // so far.
+            foreach (DataRow dr in dt.Rows)
+            {
+                Account acc = evriNo.Basic.Account.FirstByCode(dr["科目代码"].ToString());
+                if (acc == null || acc.ID == 0)
+                {
+                    return "科目代码不正确：" + dr["科目代码"]?.ToString();
+                }
+            }
+
+            // Account codes are checked first; importing then replaces every opening row for the
+            // currency, including item-level rows. A failure partway through leaves only the rows
+            // inserted so far.
             string sql = "delete from fin_balIni where CurrencyID=" + CurrencyID.ToString();
             Pub.Lite.Update(sql);
 
@@ -281,10 +295,10 @@ namespace branoNo.Finance
 
                 string sJf = dr["借方"].ToString();
                 string sDf = dr["贷方"].ToString();
-                // Empty or non-numeric debit or credit cells throw an exception. Rows whose net
-                // amount is 0 are not stored.
-                decimal Jf = Convert.ToDecimal(sJf);
-                decimal Df = Convert.ToDecimal(sDf);
+                // Empty debit or credit cells count as 0; non-numeric cells throw an exception.
+                // Rows whose net amount is 0 are not stored.
+                decimal Jf = sJf.Trim() == "" ? 0 : Convert.ToDecimal(sJf);
+                decimal Df = sDf.Trim() == "" ? 0 : Convert.ToDecimal(sDf);
 
                 o.Amount = Jf - Df;
 
