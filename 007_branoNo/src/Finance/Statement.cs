@@ -93,8 +93,9 @@ namespace branoNo.Finance
             foreach (DataRow item in dt.Rows)
             {
                 // Each row is mapped onto a RptFormat by column, so the table's columns must match
-                // the entity's fields, including its key and TID as given in the row.
+                // the entity's fields, including its key; TID is then set to the current one.
                 RptFormat itm = (RptFormat)yUtil.yDataTable.ToObject(item, t);
+                itm.TID = Pub.TID;
                 evriNo.Ado.Update<RptFormat>(itm);
             }
 
