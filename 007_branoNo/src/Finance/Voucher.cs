@@ -411,7 +411,7 @@ namespace branoNo.Finance
                         //更新
                         itemlist[j].TID = Pub.TID;
                         itemlist[j].PID = item.ID;
-                        evriNo.Ado.Update<peltaNor.Finance.Vouchermx>(itemlist[j]);
+                        evriNo.Ado.UpdateT<peltaNor.Finance.Vouchermx>(itemlist[j], tr);
                         itemlist.RemoveAt(j);
                         break;
                     }
@@ -882,7 +882,7 @@ namespace branoNo.Finance
                     tr.Rollback();
                     return msg;
                 }
-                msg = VchPostUpdate(conn, tr, voucher, vouchermx, 0);
+                if (vouchermx.CurrencyID != 0) msg = VchPostUpdate(conn, tr, voucher, vouchermx, 0);
                 if (msg != "")
                 {
                     tr.Rollback();
