@@ -95,7 +95,7 @@ namespace branoNo.Jxc
 			 left join bas_supplier a2 on a.SupplyID=a2.ID and a.tid=a2.tid
 			 left join sys_user a3 on a.CreateUserID=a3.ID and a.tid=a3.tid
 			 left join sys_user a4 on a.AuditUserID=a4.ID and a.tid=a4.tid
-             left join bas_emp a5 on a.YwyEmpID=a5.ID
+             left join bas_emp a5 on a.YwyEmpID=a5.ID and a.tid=a5.tid
             where a.tid=" + Pub.TID.ToString() + " and a.id=" + id.ToString();
 
             PurOrder item = evriNo.Ado.Item<PurOrder>(sqlPurOrder);
