@@ -61,11 +61,11 @@ namespace branoNo.Jxc
                 {
                     // With a line filter, orders without lines drop out, since their b columns are
                     // null.
-                    sql += " and b.RkClose=1";
+                    sql += " and b.CkClose=1";
                 }
                 else if (p["rkclose"] == "0")
                 {
-                    sql += " and b.RkClose=0";
+                    sql += " and b.CkClose=0";
                 }
             }
             sql += " order by a.CreateAt desc";
@@ -96,7 +96,7 @@ namespace branoNo.Jxc
             sql = @"select a.*,a1.Name Dept,a2.Name Cust,a3.Name YwyEmp from sal_order a
             left join bas_department a1 on a.DeptID=a1.ID and a.tid=a1.tid             
 			 left join bas_customer a2 on a.CustID=a2.ID and a.tid=a2.tid
-            left join bas_emp a3 on a.YwyEmpID=a3.ID
+            left join bas_emp a3 on a.YwyEmpID=a3.ID and a.tid=a3.tid
             where a.tid=" + Pub.TID.ToString() + " and a.id=" + id.ToString();
 
             SalOrder item = evriNo.Ado.Item<SalOrder>(sql);
