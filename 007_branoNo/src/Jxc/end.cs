@@ -162,14 +162,13 @@ namespace branoNo.Jxc
 		    where t1.Date>='"+ sDate+@"' and t1.Date<='" +eDate+@"' and t1.TranType IN('QTCK','XSCK','DBD') and t1.tid="+Pub.TID.ToString();
             Pub.Lite.Update(sql);
 
-            // Folds the Kind=1 rows into one Kind=2 row per group. AuxID, BatchNoID and BatchInID
-            // are not in the group by, so where they differ within a group SQLite keeps the value
-            // from one arbitrary row.
+            // Folds the Kind=1 rows into one Kind=2 row per group of item, auxiliary, batch,
+            // stock and SP ids.
             sql=@"insert into jxc_settle_tmp(TID,NID,Year,Period,WlID,AuxID,BatchNoID,BatchInID,StockID,SPID,InQty,InAmount,OutQty,OutAmount,Kind)
 		    select "+Pub.TID.ToString() +@",NID,Year,Period,WlID,AuxID,BatchNoID,BatchInID,StockID,SPID,sum(InQty) InQty,sum(InAmount) InAmount
 		    ,sum(OutQty) OutQty,sum(OutAmount),2  from jxc_settle_tmp 
 		    where NID='"+NID+@"' and Kind=1
-            group by Year,Period,WlID,StockID,SPID";
+            group by Year,Period,WlID,AuxID,BatchNoID,BatchInID,StockID,SPID";
             Pub.Lite.Update(sql);
 
             // Adds a jxc_wlbal row only for keys not already present. The key is the dash-joined
@@ -211,20 +210,22 @@ namespace branoNo.Jxc
             #endregion
 
             #region "生产下期期初"
-            // Period 12 rolls over to period 1 of the next year; the year-to-date totals are still
-            // carried forward unchanged below.
+            // Period 12 rolls over to period 1 of the next year, where the year-to-date totals
+            // start again from zero.
+            string YtdCols="YtdInQty,YtdInAmount,YtdOutQty,YtdOutAmount";
             int NextYear=Convert.ToInt32(Year);
             int NextPeriod=Convert.ToInt32(Period)+1;
             if(NextPeriod==13)
             {
                 NextYear=NextYear+1;
                 NextPeriod=1;
+                YtdCols="0,0,0,0";
             }
 
             // Next period opens with this period's closing quantity and amount, and its movement
             // columns keep their table defaults.
             sql=@"insert into jxc_wlbal(TID,Year,Period,WlID,AuxID,BatchNoID,BatchInID,StockID,SPID,BeginQty,BeginAmount,YtdInQty,YtdInAmount,YtdOutQty,YtdOutAmount)
-			select "+Pub.TID.ToString() +","+NextYear.ToString()+","+NextPeriod.ToString() +@",WlID,AuxID,BatchNoID,BatchInID,StockID,SPID,EndQty,EndAmount,YtdInQty,YtdInAmount,YtdOutQty,YtdOutAmount
+			select "+Pub.TID.ToString() +","+NextYear.ToString()+","+NextPeriod.ToString() +@",WlID,AuxID,BatchNoID,BatchInID,StockID,SPID,EndQty,EndAmount,"+YtdCols+@"
             from jxc_wlbal where tid="+Pub.TID.ToString() +" and Year="+Year+" and Period="+Period;
             Pub.Lite.Update(sql);
             #endregion
