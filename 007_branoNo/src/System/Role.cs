@@ -85,7 +85,7 @@ namespace branoNo.System
 			int icount = Pub.Lite.Update(sql);
 			if (icount > 0)
 			{
-				DataRow newRow = Pub.Lite.GetDataRow("select * from sys_role where Name='" + SqlText.Str(p["Name"]) + "'");
+				DataRow newRow = Pub.Lite.GetDataRow("select * from sys_role where TID=1 and Name='" + SqlText.Str(p["Name"]) + "' order by ID desc limit 1");
 				return R.Success(newRow.ToDict());
 			}
 			else
