@@ -251,7 +251,7 @@ namespace evriNo.Basic
             }
             else
             {
-                sqlStr = "select RootID from bas_account where Code='" + SqlStr(item.Code.Substring(0,p)) + "'";
+                sqlStr = "select RootID from bas_account where tid=" + item.TID.ToString() + " and Code='" + SqlStr(item.Code.Substring(0,p)) + "'";
                 // A missing first-level account reads back as 0 here.
                 p = Pub.Lite.GetInt(sqlStr);
                 if (p == 0)
@@ -290,7 +290,7 @@ namespace evriNo.Basic
                 // 1001.01.02. Its full name is joined with "_" and its level plus 1 becomes this
                 // level.
                 i = item.Code.LastIndexOf(".");
-               pitem= Ado.Item<peltaNor.Basic.Account>("code='" + SqlStr(item.Code.Substring(0, i)) + "'", "");
+               pitem= Ado.Item<peltaNor.Basic.Account>("tid=" + item.TID.ToString() + " and code='" + SqlStr(item.Code.Substring(0, i)) + "'", "");
                 if (pitem.ID==0)
                 {
                     return "找不到上级科目";
