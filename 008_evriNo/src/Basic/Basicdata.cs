@@ -3,6 +3,7 @@ namespace evriNo.Basic
     using global::System;
     using global::System.Collections.Generic;
     using global::System.Data;
+    using global::System.Data.SQLite;
     using peltaNor.Basic;
     using yUtil;
     using yPub;
@@ -527,19 +528,9 @@ namespace evriNo.Basic
             //指定接口服务器
             ljfs = Pub.SjkLjfs;
 
-            String url = "/basic/wlitem/del?ID=" + ID;
-            Dictionary<string, object> p = new Dictionary<string, object>();
-            p["ID"] = ID;
-
-            var retObj = Http.HttpDeleteDict(url, p);
-            if (retObj["code"].ToString() == "0")
-            {
-                return "";
-            }
-            else
-            {
-                return retObj["msg"].ToString();
-            }
+            // Price rows are kept in the local table, like List and UpdateWl above.
+            Pub.Lite.Update("delete from bas_wl_price where ID=@ID", new SQLiteParameter[] { new SQLiteParameter("@ID", Convert.ToInt64(ID)) });
+            return "";
         }
     }
 
