@@ -20,9 +20,9 @@ namespace evriNo.Basic
             // department method always calls the web service.
             if (Pub.SjkLjfs == "API")
             {
-                // The page is fixed at page 1 with 20 rows and the p argument is ignored, so a
-                // caller sees at most 20 departments in API mode.
-                var dt = Http.HttpGetTable("/basic/department/list?current=1&size=20");
+                // Like Gets, the whole list is asked for and the p argument is sent as query
+                // parameters.
+                var dt = Http.HttpGetTableParams("/basic/department/list", p);
                 return dt;
             }
             else
@@ -46,8 +46,7 @@ namespace evriNo.Basic
             string sjklj = Pub.SjkLjfs;
             strT = sjklj;
             str = "/basic/department/list";
-            // This uses the same list route as List. The API path applies p here but List does
-            // not.
+            // This uses the same list route as List, and both apply p on the API path.
             string strR = Http.HttpGetDataStrParams(str, p);
             return Json.FromJSON<peltaNor.Basic.Department[]>(strR);
         }
