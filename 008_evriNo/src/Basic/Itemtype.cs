@@ -29,9 +29,9 @@ namespace evriNo.Basic
         /// </summary>
         public static DataRow FirstByName(String name)
         {
-            // Unlike FirstByID, this query has no tenant filter, so a name shared across tenants
-            // may match another tenant's row.
-            string strSql = "select * from bas_itemtype where name='" + (name ?? "").Replace("'", "''") + "'";
+            // Like FirstByID, this query is scoped by tenant, so a name shared across tenants
+            // matches only the current tenant's row.
+            string strSql = "select * from bas_itemtype where tid=" + Pub.TID + " and name='" + (name ?? "").Replace("'", "''") + "'";
             var row = Pub.Lite.GetDataRow(strSql);
             return row;
         }
