@@ -53,8 +53,8 @@ namespace evriNo.Basic
         }
         public static peltaNor.Basic.VoucherType GetDefault()
         {
-            // No TID condition is applied here, unlike Get.
-            string sql = "select * from bas_voucher_type where fdefault=1";
+            // Scoped to the current TID, like Get.
+            string sql = "select * from bas_voucher_type where tid=" + yPub.Pub.TID.ToString() + " and fdefault=1";
             DataRow dr = yPub.Pub.Lite.GetDataRow(sql);
             // Returns null when no row has fdefault set to 1.
             if (dr == null) return null;
