@@ -35,7 +35,7 @@ namespace evriNo.Finance
             string sql = "insert into fin_zflz_tmp(TID,NID,AccountID,DetailID,FLevel,Year,Period,Kind,Explanation,Debit,Credit,DCDesc,EndAmt,EndAmt2)" + Environment.NewLine +
 		        "select @TID,@NID,a.ID,ifnull(b.DetailID,0),a.FLevel,@Year,@Period,0,'期初余额',0,0,'',0,ifnull(b.BeginBalance,0)" + Environment.NewLine +
 		        "from bas_account a left join fin_balance b on a.tid=b.tid and a.ID=b.AccountID and b.Year=@Year and b.Period=@Period and b.CurrencyID=@CurrencyID" + Environment.NewLine +
-		        "where 1=1";
+		        "where a.tid=@TID";
             if (p.ContainsKey("Kemu"))
             {
                 sql += " and a.Code>=@Kemu";
@@ -187,7 +187,7 @@ namespace evriNo.Finance
             sql = "insert into fin_zflz_tmp(TID,NID,AccountID,DetailID,FLevel,Year,Period,Kind,Explanation,Debit,Credit,DCDesc,EndAmt,EndAmt2)" + Environment.NewLine +
 		        "select @TID,@NID,AccountID,0,0,Year,Period,Kind,Explanation,sum(cast(Debit as real)),sum(cast(Credit as real)),'',0,sum(EndAmt2)" + Environment.NewLine +
 		        "from fin_zflz_tmp where NID=@NID and DetailID>0 " + Environment.NewLine +
-                "and AccountID || '|0' not in(select AccountID || '|' DetailID from fin_zflz_tmp where NID=@NID)" + Environment.NewLine +
+                "and AccountID || '|0' not in(select AccountID || '|' || DetailID from fin_zflz_tmp where NID=@NID)" + Environment.NewLine +
                 "group by AccountID,Year,Period,Kind,Explanation";
             yPub.Pub.Lite.Update(sql, ps.ToArray());
             // Detail-item rows are kept only when checkHSXMMX is "1". Otherwise only account-level
@@ -311,12 +311,12 @@ namespace evriNo.Finance
 
             // YtdDebit minus Debit of the start period gives the year-to-date debit before that
             // period. For example, a YtdDebit of 500 with a period Debit of 120 gives 380. This
-            // uses only the exact AccountCode, not its children.
-            sql = "select t1.YtdDebit-t1.Debit from fin_balance t1 left join bas_account t2 on t1.AccountID=t2.ID " + Environment.NewLine +
-		    "where t1.CurrencyID=" + CurrencyID.ToString() + " and t2.Code='" + AccountCode + "' and t1.Year=" + year.ToString() + " and t1.Period=" + period.ToString();
+            // sums AccountCode and all accounts whose code starts with it.
+            sql = "select ifnull(sum(cast(t1.YtdDebit as real)-cast(t1.Debit as real)),0) from fin_balance t1 left join bas_account t2 on t1.AccountID=t2.ID and t1.tid=t2.tid " + Environment.NewLine +
+		    "where t1.tid=1 and t1.CurrencyID=" + CurrencyID.ToString() + " and t2.Code like '" + AccountCode + "%' and t1.Year=" + year.ToString() + " and t1.Period=" + period.ToString();
             Decimal YtdDebit = yPub.Pub.Lite.GetDecimalT(sql, conn, trans);
-            sql = "select t1.YtdCredit-t1.Credit from fin_balance t1 left join bas_account t2 on t1.AccountID=t2.ID " + Environment.NewLine +
-		    "where t1.CurrencyID=" + CurrencyID.ToString() + " and t2.Code='" + AccountCode + "' and t1.Year=" + year.ToString() + " and t1.Period=" + period.ToString();
+            sql = "select ifnull(sum(cast(t1.YtdCredit as real)-cast(t1.Credit as real)),0) from fin_balance t1 left join bas_account t2 on t1.AccountID=t2.ID and t1.tid=t2.tid " + Environment.NewLine +
+		    "where t1.tid=1 and t1.CurrencyID=" + CurrencyID.ToString() + " and t2.Code like '" + AccountCode + "%' and t1.Year=" + year.ToString() + " and t1.Period=" + period.ToString();
             Decimal YtdCredit = yPub.Pub.Lite.GetDecimalT(sql, conn, trans);
             int year1 = year, period1 = period;
             while (year1 < year2 || (year1 == year2 && period1 <= period2))
@@ -333,12 +333,12 @@ namespace evriNo.Finance
  			    "	,(select EndAmt2 from fin_mxflz_tmp where NID='" + nid + "' and Year=" + year1.ToString() + " and Period=" + period1.ToString() + " and Kind<1000 " + Environment.NewLine +
 			    "order by CreateDate desc,VoucherID desc,VoucherEID desc limit 1) t2";
                 yPub.Pub.Lite.UpdateT(sql, conn, trans);
-                // The year-to-date total sums every Kind 1 row up to this period and adds the
-                // amount from before the start period.
+                // The year-to-date total sums every Kind 1 row of this year up to this period and,
+                // in the start year, adds the amount from before the start period.
                 sql = "insert into fin_mxflz_tmp(TID, NID,Year,Period,Kind,FIndex,VoucherID,VoucherEID,CreateDate,Explanation,Debit,Credit,EndAmt2)" + Environment.NewLine +
 			     "select 1,'" + nid + "'," + year1.ToString() + "," + period1.ToString() + ",2001,1,0,0,'" + BillDate + "','本年累计',Debit,Credit,t2.EndAmt2 from " + Environment.NewLine +
-			     "(select sum(Debit)+" + YtdDebit.ToString() + " Debit,sum(Credit)+" + YtdCredit.ToString() + " Credit from fin_mxflz_tmp where Kind=1 and NID='" + nid + "'" + Environment.NewLine +
-			     "and Year*100+Period<=" + year1.ToString() + "*100+" + period1.ToString() + ") t1" + Environment.NewLine +
+			     "(select sum(Debit)+" + (year1 == year ? YtdDebit : 0m).ToString() + " Debit,sum(Credit)+" + (year1 == year ? YtdCredit : 0m).ToString() + " Credit from fin_mxflz_tmp where Kind=1 and NID='" + nid + "'" + Environment.NewLine +
+			     "and Year=" + year1.ToString() + " and Year*100+Period<=" + year1.ToString() + "*100+" + period1.ToString() + ") t1" + Environment.NewLine +
 			     ",(select EndAmt2 from fin_mxflz_tmp where NID='" + nid + "' and Year=" + year1.ToString() + " and Period=" + period1.ToString() + " and Kind<1000 " + Environment.NewLine +
 			     "order by CreateDate desc,VoucherID desc,VoucherEID desc limit 1) t2";
                 yPub.Pub.Lite.UpdateT(sql, conn, trans);
@@ -460,7 +460,8 @@ namespace evriNo.Finance
                 // With checkHj set to "1", a grand total row labelled '合计' with AccountID 0 is
                 // added across all periods and accounts.
                 sql = "insert into fin_hsxmzz_tmp(NID,TypeID,Period,AccountID,BeginAmt2,Debit,Credit,YtdDebit,YtdCredit)" + Environment.NewLine +
-				    "select NID,2,'合计',0,sum(BeginAmt2),sum(Debit),sum(Credit),sum(YtdDebit),sum(YtdCredit)" + Environment.NewLine +
+				    "select NID,2,'合计',0,sum(case when Period=" + Period1_Sub1.ToString() + "." + Period1_Sub2.ToString().PadLeft(2, '0') + " then BeginAmt2 else 0 end),sum(Debit),sum(Credit)" +
+				    ",sum(case when Period=" + Period2_Sub1.ToString() + "." + Period2_Sub2.ToString().PadLeft(2, '0') + " then YtdDebit else 0 end),sum(case when Period=" + Period2_Sub1.ToString() + "." + Period2_Sub2.ToString().PadLeft(2, '0') + " then YtdCredit else 0 end)" + Environment.NewLine +
 				    "from fin_hsxmzz_tmp where NID='" + nid + "' and TypeID=0";
                 yPub.Pub.Lite.Update(sql);
             }
@@ -576,7 +577,7 @@ namespace evriNo.Finance
                     sql = "insert into fin_hsxmmxz_tmp(NID,TypeID2,TypeID,Period,Explanation,AccountID,Name,Debit,Credit,EndAmt2,Pzzh)" + Environment.NewLine +
 				    "select '" + nid + "',1,100,'" + Period + "'" + Environment.NewLine +
 					",'本年累计',AccountID,'',ifnull(sum(cast(Debit as real)),0),ifnull(sum(cast(Credit as real)),0),ifnull(sum(cast(EndAmt2 as real)),0),''" + Environment.NewLine +
-					"from fin_hsxmmxz_tmp where NID='" + nid + "' and TypeID in(1,2) and Period<='" + Period + "'" + Environment.NewLine +
+					"from fin_hsxmmxz_tmp where NID='" + nid + "' and TypeID in(1,2) and Period>='" + i.ToString() + ".01' and Period<='" + Period + "'" + Environment.NewLine +
 					"group by AccountID";
                     yPub.Pub.Lite.Update(sql);
                 }
@@ -598,7 +599,7 @@ namespace evriNo.Finance
             {
                 sql = "update fin_hsxmmxz_tmp" + Environment.NewLine +
 			        "set Debit=Debit+" + dr["YtdDebit"] + ",Credit=Credit+" + dr["YtdCredit"] + Environment.NewLine +
-                "where NID='" + nid + "' and TypeID=100 and AccountID=" + dr["AccountID"];
+                "where NID='" + nid + "' and TypeID=100 and Period<'" + (Period1_Sub1 + 1).ToString() + "' and AccountID=" + dr["AccountID"];
                 yPub.Pub.Lite.Update(sql);
             }
             //计算余额
