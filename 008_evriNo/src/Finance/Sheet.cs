@@ -11,6 +11,7 @@ namespace evriNo.Finance {
         public static bool GenerateBalance(Dictionary<string, string> p) { //生成金额余额表
             SQLiteConnection conn = Pub.Lite.NewConnection();
             SQLiteTransaction trans = conn.BeginTransaction();
+            try {
             DataTable dt;
             string strSql;
             SQLiteParameter[] param = new SQLiteParameter[] {
@@ -166,11 +167,12 @@ namespace evriNo.Finance {
 		    )b on a.AccountID=b.ID
 		    where NID=@Nid and b.ID_P || '|' || a.DetailID || '|' || a.CurrencyID  not in(
             select AccountID || '|' || DetailID || '|' || CurrencyID from fin_balance_tmp where NID=@Nid)";
-            // With a single currency the insert is also grouped, so each parent key is inserted
+            // The insert is grouped, so each parent key is inserted
             // only once even when several children map to it.
             if (p["CurrencyID"] != "99999999") {
-                strSql = strSql + " and a.CurrencyID=@CurrencyID group by b.ID_P,a.DetailID,a.CurrencyID";
+                strSql = strSql + " and a.CurrencyID=@CurrencyID";
             }
+            strSql = strSql + " group by b.ID_P,a.DetailID,a.CurrencyID";
             Pub.Lite.UpdateT(strSql, param, conn, trans);
             // Sub-ledger rows are dropped for accounts whose bas_account DetailID is 0, since
             // those accounts report no sub-ledger breakdown.
@@ -194,9 +196,8 @@ namespace evriNo.Finance {
             // The account code range applies only to the bounds given; an empty Km or Km2 leaves
             // that side open. Codes are compared as text.
             if (p["Km"] != "" || p["Km2"] != "") {
-                // This delete is not limited to NID=@Nid, so it also removes rows of other runs
-                // whose accounts fall outside the range.
-                strSql = @" delete from fin_balance_tmp where AccountID not in(select ID from bas_account where tid=1 ";
+                // This delete is limited to NID=@Nid, so rows of other runs are kept.
+                strSql = @" delete from fin_balance_tmp where NID=@Nid and AccountID not in(select ID from bas_account where tid=1 ";
                 if (p["Km"] != "") {
                     strSql += " and Code>= @Km";
                 }
@@ -284,6 +285,11 @@ namespace evriNo.Finance {
             trans.Commit();
             conn.Close();
             return true;
+            } catch {
+                trans.Rollback();
+                conn.Close();
+                throw;
+            }
         }
 
         /// <summary>
@@ -342,6 +348,7 @@ namespace evriNo.Finance {
         public static bool GenerateSSPHB(string Nid, int Year, int Period, int CurrencyID, int KmJb, int isWGZ, int isHSMX, int isMXKM, int isJYKM) { //生成总账-试算平衡表
             SQLiteConnection conn = Pub.Lite.NewConnection();
             SQLiteTransaction trans = conn.BeginTransaction();
+            try {
             DataTable dt;
             int period1 = Year * 100 + Period;
             int period2 = Year * 100 + Period;
@@ -449,8 +456,9 @@ namespace evriNo.Finance {
 		    select AccountID || '|' || DetailID || '|' || CurrencyID from fin_balance_tmp 
 		    where NID=@Nid)";
             if (CurrencyID != 99999999) {
-                strSql = strSql + " and a.CurrencyID=" + CurrencyID + " group by b.ID_P, a.CurrencyID";
+                strSql = strSql + " and a.CurrencyID=" + CurrencyID;
             }
+            strSql = strSql + " group by b.ID_P, a.CurrencyID";
             Pub.Lite.UpdateT(strSql, param, conn, trans);
             strSql = @"select b.ID_P as AccountID,a.DetailID,a.CurrencyID,sum(a.BeginDebit) as BeginDebit,
 		    sum(a.BeginCredit) as BeginCredit,sum(a.Debit) as Debit,sum(a.Credit) as Credit,sum(a.YtdDebit) as YtdDebit,
@@ -542,6 +550,11 @@ namespace evriNo.Finance {
             trans.Commit();
             conn.Close();
             return true;
+            } catch {
+                trans.Rollback();
+                conn.Close();
+                throw;
+            }
         } //GenerateSSPHB
 
         /// <summary>
