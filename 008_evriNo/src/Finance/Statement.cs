@@ -41,7 +41,7 @@ namespace evriNo.Finance
             }
             // PeriodS is the first period that has balances in the chosen year, or 1 if there are
             // none. Opening-balance columns (JFNC, DFNC, NC, NCFS) are read from this period.
-            sql = "select ifnull(min(Period),1) from fin_balance where tid =1 and Year = " + pp["Year"];
+            sql = "select ifnull(min(Period),1) from fin_balance where tid =" + Pub.TID.ToString() + " and Year = " + pp["Year"];
             string s = Pub.Lite.GetStr(sql);
             pp["PeriodS"] = s;
             // This is the tenant id used in every ledger query that follows.
@@ -153,6 +153,7 @@ namespace evriNo.Finance
             // Only '+' and '-' are evaluated, strictly left to right with no precedence or
             // brackets. Each '+'-separated term is split on '-': its first part is added and every
             // later part subtracted, so "=C3-C4-C5+D2" gives C3-C4-C5+D2.
+            str = str.Replace("--", "+");
             string[] ss = str.Substring(1).Split('+');
             foreach (var x in ss)
             {
@@ -272,7 +273,7 @@ namespace evriNo.Finance
             if (value == "") return "0";
             #region 余额表的正式数
             string sql = "select ifnull(sum(" + value + "),0) from fin_balance t1 left join bas_account t2 on t1.AccountID=t2.ID and t1.tid=t2.tid";
-            sql += " where t1.TID=" + pp["tid"] + " and t1.Year=" + pp["Year"];
+            sql += " where t1.TID=" + pp["tid"] + " and t1.Year=" + pp["Year"] + " and t1.DetailID=0";
             // The period filter depends on the column type. Opening balances use PeriodS, closing
             // balances use Period2, JF and DF sum from Period to Period2, and all other columns
             // use Period.
@@ -313,7 +314,7 @@ namespace evriNo.Finance
                 #region 借方期末余额以外的其他任意余额
                 if ( gl == "JFQM" || gl== "DFQM" )
                 {
-                    sql="select ifnull(sum(t2.DC*t2.Amount),0) from fin_voucher t1 left join fin_vouchermx t2 on t1.ID=t2.PID and t1.tid=t2.tid left join bas_account t3 on t2.AccountID=t3.ID and t1.tid=t3.tid  where t1.TID=" + pp["tid"] + " and t1.Posted=0 and t1.Year=" + pp["Year"] + " and t1.Period=" + pp["Period"] + " and t3.Code>='" + acct1 + "' and t3.Code<='" + acct2 + "z'";
+                    sql="select ifnull(sum(t2.DC*t2.Amount),0) from fin_voucher t1 left join fin_vouchermx t2 on t1.ID=t2.PID and t1.tid=t2.tid left join bas_account t3 on t2.AccountID=t3.ID and t1.tid=t3.tid  where t1.TID=" + pp["tid"] + " and t1.Posted=0 and t1.Year=" + pp["Year"] + " and t1.Period<=" + pp["Period2"] + " and t3.Code>='" + acct1 + "' and t3.Code<='" + acct2 + "z'";
                     sql += " and t2.CurrencyID=" + pp["Currency"];
                     decimal s1 = Pub.Lite.GetDecimal(sql);
                     // Unposted amounts are signed as DC*Amount with debits positive. The
@@ -326,7 +327,7 @@ namespace evriNo.Finance
                 }
                 else if (gl == "JF" || gl == "JFLJ")
                 {
-                    sql = "select ifnull(sum(t2.Amount),0) from fin_voucher t1 left join fin_vouchermx t2 on t1.ID=t2.PID and t1.tid=t2.tid left join bas_account t3 on t2.AccountID=t3.ID and t1.tid=t3.tid  where t2.DC=1 and t1.TID=" + pp["tid"] + " and t1.Posted=0 and t1.Year=" + pp["Year"] + " and t1.Period=" + pp["Period"] + " and t3.Code>='" + acct1 + "' and t3.Code<='" + acct2 + "z'";
+                    sql = "select ifnull(sum(t2.Amount),0) from fin_voucher t1 left join fin_vouchermx t2 on t1.ID=t2.PID and t1.tid=t2.tid left join bas_account t3 on t2.AccountID=t3.ID and t1.tid=t3.tid  where t2.DC=1 and t1.TID=" + pp["tid"] + " and t1.Posted=0 and t1.Year=" + pp["Year"] + " and t1.Period>=" + (gl == "JF" ? pp["Period"] : "1") + " and t1.Period<=" + (gl == "JF" ? pp["Period2"] : pp["Period"]) + " and t3.Code>='" + acct1 + "' and t3.Code<='" + acct2 + "z'";
                     sql += " and t2.CurrencyID=" + pp["Currency"];
                     string s1 = Pub.Lite.GetStr(sql);
                     decimal s11 = Convert.ToDecimal(s1);
@@ -336,7 +337,7 @@ namespace evriNo.Finance
                 }
                 else if (gl == "DF" || gl == "DFLJ")
                 {
-                    sql = "select ifnull(sum(t2.Amount),0) from fin_voucher t1 left join fin_vouchermx t2 on t1.ID=t2.PID and t1.tid=t2.tid left join bas_account t3 on t2.AccountID=t3.ID and t1.tid=t3.tid  where t2.DC=-1 and t1.TID=" + pp["tid"] + " and t1.Posted=0 and t1.Year=" + pp["Year"] + " and t1.Period=" + pp["Period"] + " and t3.Code>='" + acct1 + "' and t3.Code<='" + acct2 + "z'";
+                    sql = "select ifnull(sum(t2.Amount),0) from fin_voucher t1 left join fin_vouchermx t2 on t1.ID=t2.PID and t1.tid=t2.tid left join bas_account t3 on t2.AccountID=t3.ID and t1.tid=t3.tid  where t2.DC=-1 and t1.TID=" + pp["tid"] + " and t1.Posted=0 and t1.Year=" + pp["Year"] + " and t1.Period>=" + (gl == "DF" ? pp["Period"] : "1") + " and t1.Period<=" + (gl == "DF" ? pp["Period2"] : pp["Period"]) + " and t3.Code>='" + acct1 + "' and t3.Code<='" + acct2 + "z'";
                     sql += " and t2.CurrencyID=" + pp["Currency"];
                     string s1 = Pub.Lite.GetStr(sql);
                     decimal s11 = Convert.ToDecimal(s1);
@@ -370,13 +371,13 @@ namespace evriNo.Finance
             sql += " as EndBalance from(";
             sql += " select AccountID,dc,dc*sum(EndBalance) as EndBalance from(";
             sql += " select t1.AccountID,t2.dc,t1.EndBalance from fin_balance t1 left join bas_account t2 on t1.AccountID=t2.ID and t1.tid=t2.tid";
-            sql += " where t1.TID=" + pp["tid"] + " and t1.Year=" + pp["Year"] + " and t1.Period=" + pp["Period"];
+            sql += " where t1.TID=" + pp["tid"] + " and t1.Year=" + pp["Year"] + " and t1.Period=" + pp["Period2"];
             // Only balance rows with DetailID=0 are taken, so that detail rows are not counted
             // again in the account total.
             sql += " and t1.CurrencyID=" + pp["Currency"] + " and t1.DetailID=0 and t2.Code>='" + km1 + "' and t2.Code<='" + km2 + "z'";
             sql += " union all";
             sql += " select t2.AccountID,t3.dc,t2.DC*t2.Amount from fin_voucher t1 left join fin_vouchermx t2 on t1.ID=t2.PID and t1.tid=t2.tid left join bas_account t3 on t2.AccountID=t3.ID and t1.tid=t3.tid ";
-            sql += " where t1.TID=" + pp["tid"] + " and t1.Posted=0 and t1.Year=" + pp["Year"] + " and t1.Period=" + pp["Period"];
+            sql += " where t1.TID=" + pp["tid"] + " and t1.Posted=0 and t1.Year=" + pp["Year"] + " and t1.Period<=" + pp["Period2"];
             sql += " and t3.Code>='" + km1 + "' and t3.Code<='" + km2 + "z'";
             // A currency of 0 filters only the balance part. Voucher lines of every currency are
             // then included.
@@ -660,6 +661,7 @@ namespace evriNo.Finance
             string f = "F" + str.Substring(0, 1).ToUpper();
             DataRow r1 = dataGrid.Rows[iRow];
             re = r1[f].ToString();
+            if (re == "") re = "0";
             return re;
         }
 
