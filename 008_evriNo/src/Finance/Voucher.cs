@@ -285,9 +285,9 @@ namespace evriNo.Finance
             List<peltaNor.Finance.Vouchermx> ds = Vouchermx.GetsByPID(voucher.ID);
             string str;
             int num;
-            // Each line updates two balance rows: one in its own currency and one in the base
-            // currency, which uses CurrencyID 0. Both rows must succeed, or the method returns
-            // before the voucher flag is set.
+            // Each line updates the balance row in its own currency and, unless that already is
+            // the base currency (CurrencyID 0), also the base currency row. Both rows must succeed,
+            // or the method returns before the voucher flag is set.
             foreach (peltaNor.Finance.Vouchermx item in ds)
             {
                 //原币
@@ -297,7 +297,7 @@ namespace evriNo.Finance
 
                 //本位币
 
-                msg = VchPostUpdate(voucher, item, 0);
+                if (item.CurrencyID != 0) msg = VchPostUpdate(voucher, item, 0);
                 if (msg != "") return msg;
 
             }
@@ -365,6 +365,8 @@ namespace evriNo.Finance
                 + " and t1.CurrencyID=" + CurrencyID;
 
             str += " set t1.EndBalance=t1.BeginBalance+t1.Debit-t1.Credit";
+
+            Pub.Lite.Update(str);
 
 
             return "";
