@@ -22,8 +22,9 @@ namespace evriNo.Jxc
         {
             // The highest code for this tenant that starts with the prefix; ifnull turns "no rows"
             // into an empty string.
-            string strSql = "select ifnull(max(code),'') from " + table + " where tid ="+Pub.TID.ToString()+" and code like '" + SqlStr(prefix) + "%'";
+            string strSql = "select code from " + table + " where tid ="+Pub.TID.ToString()+" and code like '" + SqlStr(prefix) + "%'";
             if (trantype != "") strSql = strSql + " and trantype='" + SqlStr(trantype) + "'";
+            strSql = "select ifnull((" + strSql + " order by length(code) desc, code desc limit 1),'')";
             string maxCode =Pub.Lite.GetStr(strSql);
             if (maxCode == "")
             {
