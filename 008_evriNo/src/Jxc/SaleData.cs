@@ -120,7 +120,7 @@ namespace evriNo.Jxc
 		        from jxc_stockbill t1 left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid 
 		        left join bas_WlItem t4 on t2.WlID=t4.ID and t1.tid=t4.tid
 		        left join bas_stock t5 on t2.StockID=t5.ID and t1.tid=t5.tid 
-		        left join bas_stockplace t6 on t2.SPID=t6.FID and t1.tid=t6.tid
+		        left join bas_stockplace t6 on t2.SPID=t6.ID and t1.tid=t6.tid
 		        where t1.tid=" + yPub.Pub.TID.ToString() + " and t2.FSign=0 and t1.Date>='" + bgny + "' and t1.Date<'" + st + "' and t4.Code='" + wldm + "'";
 
                 if (p.ContainsKey("stock")) { ssql = ssql + " and t5.Code>='" + Esc(p["stock"]) + "'"; }
@@ -169,13 +169,14 @@ namespace evriNo.Jxc
 		    values(" + yPub.Pub.TID.ToString() + ",'" + nid + "','" + st + "',0,'期初结存'," + "''," + BQty.ToString() + "," + BAmount.ToString() + ")";
 
             yPub.Pub.Lite.UpdateT(ssql, TranJxc);
-            // Movement rows get FType 1. Rows with FSign >= 0 fill the receipt (J) columns and
-            // rows with FSign <= 0 fill the issue (X) columns, so a FSign = 0 line fills both.
+            // Movement rows get FType 1. Rows with FSign > 0 fill the receipt (J) columns and
+            // rows with FSign <= 0 fill the issue (X) columns, so a FSign = 0 line is issued at
+            // its source stock and place.
             ssql = @"insert into jxc_KcTzTmp(TID,NID,Date,FType,YwLx,Code,Price_J,Qty_J,Amount_J,Price_X,Qty_X,Amount_X)
 		    select t1.tid,'" + nid + "',t1.Date,1,t7.Name,t1.Code" + @"
-		    ,case when t2.FSign>=0 then t2.Price else 0 end
-		    ,case when t2.FSign>=0 then t2.Qty else 0 end
-		    ,case when t2.FSign>=0 then t2.Amount else 0 end
+		    ,case when t2.FSign>0 then t2.Price else 0 end
+		    ,case when t2.FSign>0 then t2.Qty else 0 end
+		    ,case when t2.FSign>0 then t2.Amount else 0 end
 		    ,case when t2.FSign<=0 then t2.Price else 0 end
 		    ,case when t2.FSign<=0 then t2.Qty else 0 end
 		    ,case when t2.FSign<=0 then t2.Amount else 0 end
@@ -186,6 +187,27 @@ namespace evriNo.Jxc
 		    left join jxc_trantype t7 on t1.TranType=t7.Code
 		    where t1.tid=" + yPub.Pub.TID.ToString() + " and t1.Date>='" + st + "' and t1.Date<='" + et + "' and t4.Code='" + wldm + "'";
 
+
+            if (p.ContainsKey("stock")) { ssql = ssql + " and t5.Code>='" + Esc(p["stock"]) + "'"; }
+            if (p.ContainsKey("stock2")) { ssql = ssql + " and t5.Code<='" + Esc(p["stock2"]) + "'"; }
+            if (p.ContainsKey("sp")) { ssql = ssql + " and t6.Code>='" + Esc(p["sp"]) + "'"; }
+            if (p.ContainsKey("sp2")) { ssql = ssql + " and t6.Code<='" + Esc(p["sp2"]) + "'"; }
+            if (p.ContainsKey("DJZT") && p["DJZT"] == "Checked") { ssql += " and t1.FCheckUserID is not null"; }
+            if (p.ContainsKey("DJZT") && p["DJZT"] == "UnChecked") { ssql += " and t1.FCheckUserID is null"; }
+
+            yPub.Pub.Lite.UpdateT(ssql, TranJxc);
+
+            // FSign = 0 lines are received again at the destination, Stock2ID and SP2ID, so the
+            // range filters decide which side of the move falls inside the selection.
+            ssql = @"insert into jxc_KcTzTmp(TID,NID,Date,FType,YwLx,Code,Price_J,Qty_J,Amount_J,Price_X,Qty_X,Amount_X)
+		    select t1.tid,'" + nid + "',t1.Date,1,t7.Name,t1.Code" + @"
+		    ,t2.Price,t2.Qty,t2.Amount,0,0,0
+		     from jxc_stockbill t1 left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid
+		    left join bas_WlItem t4 on t2.WlID=t4.ID and t1.tid=t4.tid
+		    left join bas_stock t5 on t2.Stock2ID=t5.ID and t1.tid=t5.tid
+		    left join bas_stockplace t6 on t2.SP2ID=t6.ID and t1.tid=t6.tid
+		    left join jxc_trantype t7 on t1.TranType=t7.Code
+		    where t1.tid=" + yPub.Pub.TID.ToString() + " and t2.FSign=0 and t1.Date>='" + st + "' and t1.Date<='" + et + "' and t4.Code='" + wldm + "'";
 
             if (p.ContainsKey("stock")) { ssql = ssql + " and t5.Code>='" + Esc(p["stock"]) + "'"; }
             if (p.ContainsKey("stock2")) { ssql = ssql + " and t5.Code<='" + Esc(p["stock2"]) + "'"; }
@@ -219,8 +241,8 @@ namespace evriNo.Jxc
                 }
                 else if (item.FType > 0 && item.FType < 10)
                 {
-                    // A row with FSign = 0 fills both the receipt and issue columns with the same
-                    // values, so it leaves the running balance unchanged.
+                    // A line with FSign = 0 gives an issue row at its source and a receipt row at
+                    // its destination.
                     kccTemp = kccTemp + item.QtyJ - item.QtyX;
                     kcaTemp = kcaTemp + item.AmountJ - item.AmountX;
                 }
