@@ -176,6 +176,7 @@ namespace evriNo.Jxc
 				// at this point.
 				if (olds.FStatus == 100)
 				{
+					tr.Rollback(); conn.Close();
 					return R.Fail("已审核的单据不能修改");
 				}
 				old = olds;
@@ -358,6 +359,7 @@ namespace evriNo.Jxc
 			// Audited bills cannot be deleted. This check returns before any write is made.
 			if (old.FStatus == 100)
 			{
+				tr.Rollback(); conn.Close();
 				return "已审核不能删除!";
 			}
 			string sql = "delete from jxc_stockbill where TID=" + Pub.TID.ToString() + " and ID=" + id.ToString();
