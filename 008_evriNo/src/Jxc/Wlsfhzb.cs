@@ -156,7 +156,7 @@ namespace evriNo.Jxc
 			    left join jxc_stockbillMx b on a.ID=b.PID and a.tid=b.tid
 			    left join bas_stock c on b.Stock2ID=c.ID and a.tid=c.tid
 			    left join bas_stockplace d on b.SP2ID=d.ID and a.tid=d.tid
-			    where a.tid="+Pub.TID.ToString()+" and b.FSign=0 and a.Date>='" + strDate1 + "' and a.Date<='" + strDate2 + "'";
+			    where a.tid="+Pub.TID.ToString()+" and b.FSign=0 and a.Date>='" + strDate1 + "' and a.Date<'" + strDate2 + "'";
 		    if(p.ContainsKey("stock") && p["stock"]!="")
 		    {strSql += " and c.Code>='"+p["stock"]+"'";}
 		    if(p.ContainsKey("stock2") && p["stock2"]!="")
