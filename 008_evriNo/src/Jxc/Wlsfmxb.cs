@@ -202,9 +202,9 @@ namespace evriNo.Jxc
 
             strSql = @"insert into jxc_wlsfmxbtmp(NID,WlCode,WlName,Date,FType,YwLx,BillCode,Unit,Price_J,Qty_J,Amount_J,Price_X,Qty_X,Amount_X)
 		    select '" + SqlStr(p["Nid"]) + "','" + SqlStr(wlitem.Code) + "','" + SqlStr(wlitem.Name) + @"',t1.Date,1,t7.Name,t1.Code,'" + SqlStr(wlitem.Unit) + @"'
-		    ,case when t2.FSign>=0 then t2.Price else 0 end
-		    ,case when t2.FSign>=0 then t2.Qty else 0 end
-		    ,case when t2.FSign>=0 then t2.Amount else 0 end
+		    ,case when t2.FSign>0 then t2.Price else 0 end
+		    ,case when t2.FSign>0 then t2.Qty else 0 end
+		    ,case when t2.FSign>0 then t2.Amount else 0 end
 		    ,case when t2.FSign<=0 then t2.Price else 0 end
 		    ,case when t2.FSign<=0 then t2.Qty else 0 end
 		    ,case when t2.FSign<=0 then t2.Amount else 0 end
@@ -215,7 +215,7 @@ namespace evriNo.Jxc
 		    left join jxc_trantype t7 on t1.TranType=t7.Code";
 
             // Here end is inclusive, unlike the pre-start window, which excludes start.
-            strSql += " where t1.Date>='" + SqlStr(start) + "' and t1.Date<='" + SqlStr(end) + "' and t4.Code='" + SqlStr(wlitem.Code) + "'";
+            strSql += " where t1.tid=" + yPub.Pub.TID.ToString() + " and t1.Date>='" + SqlStr(start) + "' and t1.Date<='" + SqlStr(end) + "' and t4.Code='" + SqlStr(wlitem.Code) + "'";
 
             if (p.ContainsKey("stock") && p["stock"] != "")
             {
@@ -242,6 +242,42 @@ namespace evriNo.Jxc
                 strSql += " and t1.AuditUserID is null";
             }
 
+            yPub.Pub.Lite.Update(strSql);
+
+            //本期迁移流入部份
+            strSql = @"insert into jxc_wlsfmxbtmp(NID,WlCode,WlName,Date,FType,YwLx,BillCode,Unit,Price_J,Qty_J,Amount_J,Price_X,Qty_X,Amount_X)
+		    select '" + SqlStr(p["Nid"]) + "','" + SqlStr(wlitem.Code) + "','" + SqlStr(wlitem.Name) + @"',t1.Date,1,t7.Name,t1.Code,'" + SqlStr(wlitem.Unit) + @"'
+		    ,t2.Price,t2.Qty,t2.Amount,0,0,0
+		    from jxc_stockbill t1 left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid
+		    left join bas_WlItem t4 on t2.WlID=t4.ID and t1.tid=t4.tid
+		    left join bas_stock t5 on t2.Stock2ID=t5.ID and t1.tid=t5.tid
+		    left join bas_stockplace t6 on t2.SP2ID=t6.ID and t1.tid=t6.tid
+		    left join jxc_trantype t7 on t1.TranType=t7.Code";
+            strSql += " where t1.tid=" + yPub.Pub.TID.ToString() + " and t2.FSign=0 and t1.Date>='" + SqlStr(start) + "' and t1.Date<='" + SqlStr(end) + "' and t4.Code='" + SqlStr(wlitem.Code) + "'";
+            if (p.ContainsKey("stock") && p["stock"] != "")
+            {
+                strSql += " and t5.Code>='" + SqlStr(p["stock"]) + "'";
+            }
+            if (p.ContainsKey("stock2") && p["stock2"] != "")
+            {
+                strSql += " and t5.Code<='" + SqlStr(p["stock2"]) + "'";
+            }
+            if (p.ContainsKey("sp") && p["sp"] != "")
+            {
+                strSql += " and t6.Code>='" + SqlStr(p["sp"]) + "'";
+            }
+            if (p.ContainsKey("sp2") && p["sp2"] != "")
+            {
+                strSql += " and t6.Code<='" + SqlStr(p["sp2"]) + "'";
+            }
+            if (p.ContainsKey("DJZT") && p["DJZT"] == "Checked")
+            {
+                strSql += " and t1.AuditUserID is not null";
+            }
+            if (p.ContainsKey("DJZT") && p["DJZT"] == "UnChecked")
+            {
+                strSql += " and t1.AuditUserID is null";
+            }
             yPub.Pub.Lite.Update(strSql);
 
             strSql = "select * from jxc_wlsfmxbtmp where NID='" + SqlStr(p["Nid"]) + "' order by Date,FType";
