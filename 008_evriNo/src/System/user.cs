@@ -93,7 +93,7 @@ namespace evriNo.System
         {
             Dictionary<String, Object> result;
             string ss = Pub.SjkLjfs; //本地数据库，不允许调用
-            result = Http.HttpJsonGetDict("/system/user/tenantlist?username=" + UserName + "&password=" + UserKey + "&kind=win&MachineCode=" + MachineCode);
+            result = Http.HttpJsonGetDict("/system/user/tenantlist?username=" + Uri.EscapeDataString(UserName) + "&password=" + Uri.EscapeDataString(UserKey) + "&kind=win&MachineCode=" + MachineCode);
             return result;
         }
         /// <summary>
