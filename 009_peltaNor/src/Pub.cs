@@ -43,11 +43,12 @@ namespace peltaNor
                 string sql = "select * from sys_user where id=" + id;
                 DataRow dRow = yPub.Pub.Lite.GetDataRow(sql);
                 Type type = (new User()).GetType();
-                // Whatever ToObject returns is cached and dereferenced as is. The account lookup
-                // checks for null here, but this one does not.
+                // A missing user returns an empty string and is not cached, as in the account
+                // lookup.
                 User entity = (User)yDataTable.ToObject(dRow, type); 
                 // This caches the entity after the first database hit, so every later call for
                 // this id is served from memory.
+                if (entity == null) { return ""; }
                 UserDict[id] = entity;
                 return entity.Name;
             }
@@ -70,6 +71,7 @@ namespace peltaNor
                 DataRow dRow = yPub.Pub.Lite.GetDataRow(sql);
                 Type type = (new Department()).GetType();
                 Department entity = (Department)yDataTable.ToObject(dRow, type);
+                if (entity == null) { return ""; }
                 DeptDict[id] = entity;
                 return entity.Name;
             }
@@ -92,6 +94,7 @@ namespace peltaNor
                 DataRow dRow = yPub.Pub.Lite.GetDataRow(sql);
                 Type type = (new Emp()).GetType();
                 Emp entity = (Emp)yDataTable.ToObject(dRow, type);
+                if (entity == null) { return ""; }
                 EmpDict[id] = entity;
                 return entity.Name;
             }
@@ -156,6 +159,7 @@ namespace peltaNor
                 DataRow dRow = yPub.Pub.Lite.GetDataRow(sql);
                 Type type = (new Itemdetail()).GetType();
                 Itemdetail entity = (Itemdetail)yDataTable.ToObject(dRow, type);
+                if (entity == null) { return new Itemdetail(); }
                 ItemdetailDict[id] = entity;
                 return entity;
             }
