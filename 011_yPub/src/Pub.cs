@@ -961,7 +961,7 @@ namespace yPub
         public int last_insert_rowidT(SQLiteTransaction tr)
         {
             String sql = "select last_insert_rowid()";
-            int i = GetIntT(sql, tr);
+            int i = GetInt(tr.Connection, sql, null);
             return i;
         }
 
