@@ -90,6 +90,15 @@ namespace yUtil
             return true;
         }
 
+        private static string CsvField(string s)
+        {
+            if (s.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+            {
+                return "\"" + s.Replace("\"", "\"\"") + "\"";
+            }
+            return s;
+        }
+
         /// <summary>
         /// 将DataGridView中的数据导出到CSV文件中
         /// </summary>
@@ -123,7 +132,7 @@ namespace yUtil
                     {
                         str += ",";
                     }
-                    str += dataGridView1.Columns[i].HeaderText;
+                    str += CsvField(dataGridView1.Columns[i].HeaderText);
                 }
 
                 sw.WriteLine(str);
@@ -142,7 +151,7 @@ namespace yUtil
                         // of separators.
                         if (dataGridView1.Rows[j].Cells[k].Value != null)
                         {
-                            tempStr += dataGridView1.Rows[j].Cells[k].Value.ToString();
+                            tempStr += CsvField(dataGridView1.Rows[j].Cells[k].Value.ToString());
                         }
                     }
 
@@ -447,14 +456,14 @@ namespace yUtil
                      , objWorkBooks, null);
 
                 // 打开EXCEL模版
-                objWorkBook.GetType().InvokeMember("Open"
+                objWorkBook = objWorkBooks.GetType().InvokeMember("Open"
                      , BindingFlags.InvokeMethod, null
                      , objWorkBooks, new object[] { FileName }); ;
 
                 Object objWorkSheet1 = objWorkBook.GetType().InvokeMember("Worksheets", BindingFlags.GetProperty, null, objWorkBook, null);
-                // Looks up the sheet named "Page1" in the workbook. The lookup fails, and the
+                // Looks up the sheet named SheetName in the workbook. The lookup fails, and the
                 // method returns false, if the workbook has no sheet by that name.
-                Object objWorkSheet = objWorkSheet1.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, objWorkSheet1, new object[] { "Page1" });
+                Object objWorkSheet = objWorkSheet1.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, objWorkSheet1, new object[] { SheetName });
 
 
                 //对于大于26列的GridView导出，采用字母组合排序,如AA、AB、AC等
@@ -473,9 +482,9 @@ namespace yUtil
                 String rangeString = columnEndChar + "1";
 
                 Object objWorkSheets = objWorkBook.GetType().InvokeMember("Worksheets", BindingFlags.GetProperty, null, objWorkBook, null);
-                // The target sheet is replaced here by the first worksheet (index 1), so the data
-                // is written to the first sheet.
-                objWorkSheet = objWorkSheets.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, objWorkSheets, new object[] { 1 });
+                // The target sheet is looked up again by SheetName, so the data is written to
+                // that sheet.
+                objWorkSheet = objWorkSheets.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, objWorkSheets, new object[] { SheetName });
                 Object objRange = objWorkSheet.GetType().InvokeMember("Range", BindingFlags.GetProperty, null, objWorkSheet, new object[] { rangeString, "A1" });
                 //写标题
                 String[] saColHeader = new String[table1.Columns.Count];
@@ -510,6 +519,7 @@ namespace yUtil
 
                 // Setting Saved to true marks the workbook as unchanged, so the following Close
                 // does not show a save prompt.
+                objWorkBook.GetType().InvokeMember("Save", BindingFlags.InvokeMethod, null, objWorkBook, null);
                 objWorkBook.GetType().InvokeMember("Saved", BindingFlags.SetProperty, null, objWorkBook, new object[] { true });
                 objWorkBook.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, objWorkBook, null);
 
@@ -614,6 +624,7 @@ namespace yUtil
                 args = new Object[1];
                 args[0] = true;
                 // Marks the workbook as saved so the Close in the finally block does not prompt.
+                objWorkBook.GetType().InvokeMember("Save", BindingFlags.InvokeMethod, null, objWorkBook, null);
                 objWorkBook.GetType().InvokeMember("Saved", BindingFlags.SetProperty, null, objWorkBook, args);
 
 
@@ -901,6 +912,7 @@ namespace yUtil
             }
 
             objWorkbooks.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, objWorkbooks, null);
+            objExcel.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, null, objExcel, null);
             objExcel = null;
             return objDataTable;
         }
