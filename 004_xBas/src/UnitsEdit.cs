@@ -38,16 +38,16 @@ namespace xBas
         private void UnitsEdit_Load(object sender, EventArgs e)
         {
             // Each entry splits at '='; only the text before '(' is shown as the ratio, so the
-            // base-unit suffix is dropped.
+            // base-unit suffix is dropped. Without '(' the whole text after '=' is the ratio.
             if (this.Units != "")
             {
-                string[] arr = this.Units.Split(';');
+                string[] arr = this.Units.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < arr.Length; i++)
                 {
                     string[] arr1 = arr[i].Split('=');
                     string units = arr1[0];
                     int j = arr1[1].IndexOf("(");
-                    string ratio = arr1[1].Substring(0, j);
+                    string ratio = j >= 0 ? arr1[1].Substring(0, j) : arr1[1];
                     this.dataGridView1.Rows.Add();
                     this.dataGridView1[this.ColName.Name, i].Value = units;
                     this.dataGridView1[this.ColRatio.Name, i].Value = ratio;
