@@ -63,7 +63,7 @@ namespace branoNo.Asset
         public static string Delete(int id)
         {
             // The usage check runs first so a referenced row is never removed, even if unaudited.
-            string rst = ItemUse.CheckUse("asset_add_way", "ID", Convert.ToInt32(yPub.Pub.TID), id, 0);
+            string rst = ItemUse.CheckUse("asset_add_way", "ID", yPub.Pub.TID, id, 0);
             if (rst != "") return rst;
 
 

@@ -128,7 +128,7 @@ namespace branoNo.Asset
 
         public static string Delete(int id)
         {
-            string rst = ItemUse.CheckUse("asset_card", "ID", Convert.ToInt32(yPub.Pub.TID), id, 0);
+            string rst = ItemUse.CheckUse("asset_card", "ID", yPub.Pub.TID, id, 0);
             if (rst != "") return rst;
 
 

@@ -65,7 +65,7 @@ namespace branoNo.Asset
         {
             // The usage check runs before the audit check, so an in-use kind reports its usage
             // message even when audited.
-            string rst = ItemUse.CheckUse("asset_kind", "ID", Convert.ToInt32(yPub.Pub.TID), id, 0);
+            string rst = ItemUse.CheckUse("asset_kind", "ID", yPub.Pub.TID, id, 0);
             if (rst != "") return rst;
 
 

@@ -44,7 +44,7 @@ namespace branoNo.Asset
         public static string Delete(int id)
         {
             // 0 is the table type passed for workload rows.
-            var info = ItemUse.CheckUse("asset_workload", "ID", Convert.ToInt32(Pub.TID), id, 0);
+            var info = ItemUse.CheckUse("asset_workload", "ID", Pub.TID, id, 0);
             if (info != "") return info;
             var item = Get(id);
             // Once a period has depreciation for this card, its workload is locked, because

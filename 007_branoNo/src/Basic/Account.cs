@@ -124,7 +124,7 @@ namespace branoNo.Basic
             string str = "";
             int i = 0;
 
-            item.TID = Convert.ToInt32(Pub.TID);
+            item.TID = Pub.TID;
 
             // ID 0 means a new account. PrepareAndCheck assigns the new ID, so it must run before
             // Insert.
@@ -645,7 +645,7 @@ namespace branoNo.Basic
             }
 
 
-            string iuses = ItemUse.CheckUse("bas_account", "ID", Convert.ToInt32(Pub.TID), id, 0);
+            string iuses = ItemUse.CheckUse("bas_account", "ID", Pub.TID, id, 0);
             if (iuses != "") return iuses;
 
 

@@ -86,7 +86,7 @@ namespace branoNo.Basic
                 return "已经审核不能删除";
             }
             //引用检查
-            string msg = ItemUse.CheckUse("bas_costitem", "ID", Convert.ToInt32(Pub.TID), id, 0);
+            string msg = ItemUse.CheckUse("bas_costitem", "ID", Pub.TID, id, 0);
             if (msg != "")
                 return msg;
             sql = "delete from bas_costitem where TID=" + Pub.TID.ToString() + " and ID = " + id.ToString();

@@ -32,7 +32,7 @@ namespace branoNo.Basic
             // The last argument is the item type passed to ItemUse.CheckUse; customers use 1 here.
             // A non-empty result is the reason for refusal and is passed straight back to the
             // caller.
-            var sz1 = ItemUse.CheckUse("bas_customer", "ID", Convert.ToInt32(Pub.TID), id, 1); if (sz1 != "") return sz1;
+            var sz1 = ItemUse.CheckUse("bas_customer", "ID", Pub.TID, id, 1); if (sz1 != "") return sz1;
             szsql = "delete from bas_customer where TID=" + Pub.TID.ToString() + " and ID = " + id.ToString();
             var iRow = Pub.Lite.Update(szsql);
             // Zero affected rows means the row vanished after the checks or never matched this

@@ -140,7 +140,7 @@ namespace branoNo.Basic
             // Approved departments (FStatus 100) can never be deleted, whether used or not.
             if (item.FStatus == 100) return "已经审核的部门不能删除";
             // Item type 0 is passed to the usage check. A non-empty message blocks the delete.
-            var sz1 = ItemUse.CheckUse("bas_department", "ID", Convert.ToInt32(Pub.TID), id, 0); if (sz1 != "") return sz1;
+            var sz1 = ItemUse.CheckUse("bas_department", "ID", Pub.TID, id, 0); if (sz1 != "") return sz1;
             szsql = "delete from bas_department where TID=" + Pub.TID.ToString() + " and ID = " + id.ToString();
             var iRow = Pub.Lite.Update(szsql);
             if (iRow < 1) return "部门删除失败";

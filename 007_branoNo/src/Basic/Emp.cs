@@ -27,7 +27,7 @@ namespace branoNo.Basic
             peltaNor.Basic.Emp item = evriNo.Ado.Item<peltaNor.Basic.Emp>("select * from bas_emp where TID=" + Pub.TID.ToString() + " and ID=" + id);
             if (item.FStatus == 100) return "已经审核的职员不能删除";
             // Item type 3 identifies employees to the usage check.
-            var sz1 = ItemUse.CheckUse("bas_emp", "ID", Convert.ToInt32(Pub.TID), id, 3); if (sz1 != "") return sz1;
+            var sz1 = ItemUse.CheckUse("bas_emp", "ID", Pub.TID, id, 3); if (sz1 != "") return sz1;
             szsql = "delete from bas_emp where TID=" + Pub.TID.ToString() + " and ID = " + id.ToString();
             var iRow = Pub.Lite.Update(szsql);
             if (iRow < 1) return "职员删除失败";

@@ -100,7 +100,7 @@ namespace branoNo.Basic
             // Approved fees (status 100) are kept. The usage check with type 0 runs only for
             // unapproved fees.
             if (item.FStatus == 100) return "已经审核不能删除";
-            var sz1 = ItemUse.CheckUse("bas_fee", "ID", Convert.ToInt32(Pub.TID), id, 0); if (sz1 != "") return sz1;
+            var sz1 = ItemUse.CheckUse("bas_fee", "ID", Pub.TID, id, 0); if (sz1 != "") return sz1;
             szsql = "delete from bas_fee where TID=" + Pub.TID.ToString() + " and ID = " + id.ToString();
             var iRow = Pub.Lite.Update(szsql);
             if (iRow < 1) return "删除失败";

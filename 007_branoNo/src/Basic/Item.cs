@@ -96,7 +96,7 @@ namespace branoNo.Basic
             peltaNor.Basic.Item item = evriNo.Ado.Item<peltaNor.Basic.Item>("select * from bas_item where TID=" + Pub.TID.ToString() + " and ID=" + id);
             if (item.FStatus == 100) return "已经审核不能删除";
             // The caller's typeid tells the usage check which references to inspect for this item.
-            var sz1 = ItemUse.CheckUse("bas_item", "ID", Convert.ToInt32(Pub.TID), id, typeid); if (sz1 != "") return sz1;
+            var sz1 = ItemUse.CheckUse("bas_item", "ID", Pub.TID, id, typeid); if (sz1 != "") return sz1;
             szsql = "delete from bas_item where TID=" + Pub.TID.ToString() + " and ID = " + id.ToString();
             var iRow = Pub.Lite.Update(szsql);
             if (iRow < 1) return "删除失败";

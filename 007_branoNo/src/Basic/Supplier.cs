@@ -27,7 +27,7 @@ namespace branoNo.Basic
             }
             // Deletion is blocked if the supplier is still in use. A non-empty message from the
             // usage check is returned to the caller as is.
-            var m = ItemUse.CheckUse("bas_supplier", "ID", Convert.ToInt32(Pub.TID), id, (int)ypm.ItemTypes.供应商);
+            var m = ItemUse.CheckUse("bas_supplier", "ID", Pub.TID, id, (int)ypm.ItemTypes.供应商);
             if (m != "") return m;
 
             sql = "delete from bas_supplier where TID=" + Pub.TID + " and ID = " + id;

@@ -75,7 +75,7 @@ namespace branoNo.Basic
             // 12 is the table type passed with this table, the same value Edit passes to
             // UpdateDescriptionCode. A non-empty result is returned to the caller as the reason
             // for refusing.
-            var info = ItemUse.CheckUse("bas_wanglai", "ID", Convert.ToInt32(Pub.TID), id, 12);
+            var info = ItemUse.CheckUse("bas_wanglai", "ID", Pub.TID, id, 12);
             if (info != "") return info;
             sql = "delete from bas_wanglai where TID=" + Pub.TID + " and ID = " + id;
             int i = Pub.Lite.Update(sql);

@@ -23,7 +23,7 @@ namespace branoNo.Basic
             }
             // 13 is the table type for this table, matching the value Edit passes to
             // UpdateDescriptionCode. A non-empty result blocks the delete.
-            var info = ItemUse.CheckUse("bas_yyxm", "ID", Convert.ToInt32(Pub.TID), id, 13);
+            var info = ItemUse.CheckUse("bas_yyxm", "ID", Pub.TID, id, 13);
             if (info != "") return info;
             sql = "delete from bas_yyxm where TID=" + Pub.TID + " and ID = " + id;
             int i = Pub.Lite.Update(sql);

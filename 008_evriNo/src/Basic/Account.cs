@@ -130,7 +130,7 @@ namespace evriNo.Basic
                 sqlStr = "";
                 Msg = "";
                 Result = 0;
-                item.TID = Convert.ToInt32(Pub.TID);
+                item.TID = Pub.TID;
                 // ID 0 means a new account; PrepareAndCheck assigns the real ID before the insert.
                 if (item.ID == 0)
                 {
