@@ -459,9 +459,12 @@ namespace evriNo.Finance
             {
                 // With checkHj set to "1", a grand total row labelled '合计' with AccountID 0 is
                 // added across all periods and accounts.
+                // Opening balances come from the first period and year-to-date totals from the last.
+                string PeriodFirst = Period1_Sub1.ToString() + "." + Period1_Sub2.ToString().PadLeft(2, '0');
+                string PeriodLast = Period2_Sub1.ToString() + "." + Period2_Sub2.ToString().PadLeft(2, '0');
                 sql = "insert into fin_hsxmzz_tmp(NID,TypeID,Period,AccountID,BeginAmt2,Debit,Credit,YtdDebit,YtdCredit)" + Environment.NewLine +
-				    "select NID,2,'合计',0,sum(case when Period=" + Period1_Sub1.ToString() + "." + Period1_Sub2.ToString().PadLeft(2, '0') + " then BeginAmt2 else 0 end),sum(Debit),sum(Credit)" +
-				    ",sum(case when Period=" + Period2_Sub1.ToString() + "." + Period2_Sub2.ToString().PadLeft(2, '0') + " then YtdDebit else 0 end),sum(case when Period=" + Period2_Sub1.ToString() + "." + Period2_Sub2.ToString().PadLeft(2, '0') + " then YtdCredit else 0 end)" + Environment.NewLine +
+				    "select NID,2,'合计',0,sum(case when Period=" + PeriodFirst + " then BeginAmt2 else 0 end),sum(Debit),sum(Credit)" +
+				    ",sum(case when Period=" + PeriodLast + " then YtdDebit else 0 end),sum(case when Period=" + PeriodLast + " then YtdCredit else 0 end)" + Environment.NewLine +
 				    "from fin_hsxmzz_tmp where NID='" + nid + "' and TypeID=0";
                 yPub.Pub.Lite.Update(sql);
             }
