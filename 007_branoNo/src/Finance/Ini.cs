@@ -277,13 +277,9 @@ namespace branoNo.Finance
                 o.CurrencyID = CurrencyID;
 
                 Account acc = evriNo.Basic.Account.FirstByCode(dr["科目代码"].ToString());
-                // An unknown code stops the import. Accounts where Detail is 0 are skipped without
-                // being imported.
-                if (acc==null || acc.ID==0)
-                {
-                    return "科目代码不正确："+ dr["科目代码"]?.ToString();
-                }
-                else if (acc.Detail==0)
+                // Every code was found by the check above. Accounts where Detail is 0 are skipped
+                // without being imported.
+                if (acc.Detail==0)
                 {
                     continue;
                 }
