@@ -133,7 +133,7 @@ namespace branoNo.System
 			if (Pub.TID == 0)
 			{
 				sql = "select * from sys_actmgr_user where ID=" + UserID;
-				DataRow row = Pub.Lite.GetDataRow(sql);
+				DataRow row = Pub.LiteSet.GetDataRow(sql);
 				//对旧密码进行验证
 				string oldpwd = Md5.MD5(Oldkey);
 				if (oldpwd != row["Pwd"].ToString())
@@ -144,7 +144,7 @@ namespace branoNo.System
 				{
 					string md5Key = Md5.MD5(Key);
 					sql = "update sys_actmgr_user set Pwd='" + md5Key + "' where ID=" + UserID;
-					int icount = Pub.Lite.Update(sql);
+					int icount = Pub.LiteSet.Update(sql);
 					if (icount == 0)
 					{
 						return "重复操作或者密码未改变";
