@@ -329,7 +329,7 @@ namespace xAsset
 
         private void toolDisable_Click(object sender, EventArgs e)
         {
-            if (!User.CheckUserPower("bas_currency_disable", 1)) return;
+            if (!User.CheckUserPower("asset_asset_disable", 1)) return;
             if (dataGridView1.CurrentCell == null) return;
 
             //==============================================
@@ -341,7 +341,7 @@ namespace xAsset
             if (System.Windows.Forms.MessageBox.Show("你确定要禁用:[" + strNumber + "]" + strName + " 吗?", "选择",
                    MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) return;
 
-            string Msg = branoNo.Basic.Currency.Disable(intID);
+            string Msg = Status.Disable("asset_card", intID);
             if (Msg == "")
             {
                 buttonQuery_Click(null, null);
@@ -354,7 +354,7 @@ namespace xAsset
 
         private void toolEnable_Click(object sender, EventArgs e)
         {
-            if (!User.CheckUserPower("bas_currency_enable", 1)) return;
+            if (!User.CheckUserPower("asset_asset_enable", 1)) return;
             if (dataGridView1.CurrentCell == null) return;
 
             //==============================================
@@ -366,7 +366,7 @@ namespace xAsset
             if (System.Windows.Forms.MessageBox.Show("你确定要启用:[" + strNumber + "]" + strName + " 吗?", "选择",
                    MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No) return;
 
-            string Msg = branoNo.Basic.Currency.Enable(intID);
+            string Msg = Status.Enable("asset_card", intID);
             if (Msg == "")
             {
                 buttonQuery_Click(null, null);
