@@ -94,6 +94,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AuditedOrdersAreNotSavedOver()
+        {
+            TestDb.Fresh();
+            var so = new peltaNor.Jxc.SalOrder { Code = "XS1", Mx = new peltaNor.Jxc.SalOrdermx[0] };
+            Assert.Equal("", branoNo.Jxc.Xsdd.Save(so));
+            var po = new peltaNor.Jxc.PurOrder { Code = "CG1", Mx = new peltaNor.Jxc.PurOrdermx[0] };
+            Assert.Equal("", branoNo.Jxc.Cgdd.Save(po));
+            Pub.Lite.Update("update sal_order set FStatus=100");
+            Pub.Lite.Update("update pur_order set FStatus=100");
+            Assert.Equal("已经审核的单据不能修改", branoNo.Jxc.Xsdd.Save(so));
+            Assert.Equal("已经审核的单据不能修改", branoNo.Jxc.Cgdd.Save(po));
+            Assert.Equal(100, Pub.Lite.GetInt("select FStatus from sal_order"));
+            Assert.Equal(100, Pub.Lite.GetInt("select FStatus from pur_order"));
+        }
+
+        [Fact]
         public void UserChecksRefuseWrongPasswordsAndMissingPowers()
         {
             TestDb.Fresh();

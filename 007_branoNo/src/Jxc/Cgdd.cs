@@ -114,7 +114,7 @@ namespace branoNo.Jxc
 
         /// <summary>
         /// Saves the purchase order header and rewrites its lines. Status is reset to 1 on each
-        /// save.
+        /// save; an audited order is refused, as in Delete.
         /// </summary>
         public static string Save(PurOrder item)
         {
@@ -132,6 +132,10 @@ namespace branoNo.Jxc
                 // Creator and creation time are copied from the stored order so an edit keeps
                 // them.
                 PurOrder vo = evriNo.Jxc.Cgdd.CgddGet(item.ID);
+                if (vo.FStatus == 100)
+                {
+                    return "已经审核的单据不能修改";
+                }
                 item.CreateUserID = vo.CreateUserID;
                 item.CreateAt = vo.CreateAt;
             }

@@ -113,7 +113,7 @@ namespace branoNo.Jxc
 
         /// <summary>
         /// Saves the order header and then rewrites all its lines. Status is reset to 1 on every
-        /// save, so a saved order is never audited.
+        /// save, so a saved order is never audited; an audited order is refused, as in Delete.
         /// </summary>
         public static string Save(SalOrder item)
         {
@@ -131,6 +131,10 @@ namespace branoNo.Jxc
                 // On update the creator and creation time are taken from the stored order, so the
                 // caller cannot change them.
                 SalOrder vo = Get(item.ID);
+                if (vo.FStatus == 100)
+                {
+                    return "已经审核的单据不能修改";
+                }
                 item.CreateUserID = vo.CreateUserID;
                 item.CreateAt = vo.CreateAt;
             }
