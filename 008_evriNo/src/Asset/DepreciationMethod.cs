@@ -27,29 +27,29 @@ namespace evriNo.Asset
         /// </summary>
         /// <param name="p"></param>
         /// <returns></returns>
-        public static peltaNor.Asset.Card Get(Dictionary<string,string> p)
+        public static peltaNor.Asset.DepreciationMethod Get(Dictionary<string,string> p)
         {
             string sql, r;
 
             string SjkLjfs = yPub.Pub.SjkLjfs;
-            sql = "/asset/card/get";
+            sql = "/asset/depreciationMethod/get";
             r = yUtil.Http.HttpGetDataStrParams(sql, p);
 
-            return yUtil.Json.FromJSON<peltaNor.Asset.Card>(r);
+            return yUtil.Json.FromJSON<peltaNor.Asset.DepreciationMethod>(r);
         }
 
         /// <summary>
         /// A single save endpoint used for the item. It returns "" on success and the server's msg
         /// otherwise.
         /// </summary>
-        public static string Save(peltaNor.Asset.Card item)
+        public static string Save(peltaNor.Asset.DepreciationMethod item)
         {
             string sql;
             Dictionary<string, object> m;
             string rq;
 
             string SjkLjfs = yPub.Pub.SjkLjfs;
-            sql = "/asset/card/save";
+            sql = "/asset/depreciationMethod/save";
             m = yUtil.Http.HttpPostDict(sql, item);
             if (m["code"].ToString() == "0")
             {
