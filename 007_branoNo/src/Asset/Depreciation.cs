@@ -153,20 +153,20 @@ namespace branoNo.Asset
             int dprd = (year - cy)*12 + (period - cp);
             int prd = item.QiShu - dprd + 1;  //剩余期数
 
-            // While more than 24 months remain, the charge is twice the straight-line rate on
-            // (original − opening depreciation), without a cap. In the last 24 months, what is
-            // left is spread evenly.
+            //获取月份之前的折旧金额
+            var sql = "select ifnull(sum(Amt),0) from asset_depreciation where zcid=" + item.ID + " and year*12+period<"+ year +"*12+"+ period + "";
+            decimal yijiti = Pub.Lite.GetDecimal(sql); //已计提折旧金额
+            // While more than 24 months remain, the charge is twice the straight-line rate on the
+            // net value (original − opening depreciation − amounts already charged). In the last
+            // 24 months, what is left is spread evenly.
             if (prd > 24)
             {  //24月之前是按双倍计算
-                decimal cal = (item.YuanZhi - item.QcZheJiu) / item.QiShu *2M;  //双倍金额
+                decimal cal = (item.YuanZhi - item.QcZheJiu - yijiti) / item.QiShu *2M;  //双倍金额
                 return cal;
             }
             else
             {
                 decimal total = item.YuanZhi - item.QcZheJiu - item.YuJiJinCanZhi;  //应计提总额
-                //获取月份之前的折旧金额
-                var sql = "select ifnull(sum(Amt),0) from asset_depreciation where zcid=" + item.ID + " and year*12+period<"+ year +"*12+"+ period + "";
-                decimal yijiti = Pub.Lite.GetDecimal(sql); //已计提折旧金额
                 // (total − amounts already charged) / months remaining.
                 if (prd <= 0) return 0M;
                 decimal cal = (total- yijiti) / prd;  //直线折旧方式
