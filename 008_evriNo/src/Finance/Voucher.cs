@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Data.SQLite;
 
 using peltaNor.Finance;
 using yPub;
@@ -277,7 +278,7 @@ namespace evriNo.Finance
         }
         /// <summary>
         /// Posts one voucher. First every line adds its amount to the balance table, then the
-        /// voucher itself is flagged as posted.
+        /// voucher itself is flagged as posted, all in one transaction that a failure rolls back.
         /// </summary>
         public static string VchPost(peltaNor.Finance.Voucher voucher)
         {
@@ -285,20 +286,30 @@ namespace evriNo.Finance
             List<peltaNor.Finance.Vouchermx> ds = Vouchermx.GetsByPID(voucher.ID);
             string str;
             int num;
+            SQLiteConnection conn = Pub.Lite.NewConnection();
+            SQLiteTransaction tr = conn.BeginTransaction();
             // Each line updates the balance row in its own currency and, unless that already is
             // the base currency (CurrencyID 0), also the base currency row. Both rows must succeed,
             // or the method returns before the voucher flag is set.
             foreach (peltaNor.Finance.Vouchermx item in ds)
             {
                 //原币
-                string msg = VchPostUpdate(voucher, item, item.CurrencyID);
+                string msg = VchPostUpdate(conn, tr, voucher, item, item.CurrencyID);
 
-                if (msg != "") return msg;
+                if (msg != "")
+                {
+                    tr.Rollback();
+                    return msg;
+                }
 
                 //本位币
 
-                if (item.CurrencyID != 0) msg = VchPostUpdate(voucher, item, 0);
-                if (msg != "") return msg;
+                if (item.CurrencyID != 0) msg = VchPostUpdate(conn, tr, voucher, item, 0);
+                if (msg != "")
+                {
+                    tr.Rollback();
+                    return msg;
+                }
 
             }
 
@@ -309,11 +320,14 @@ namespace evriNo.Finance
             str = "update fin_voucher set ver=ver+1,posted=1,postuserid=" + Pub.FUserID
                  + " where tid=" + Pub.TID + " and id=" + voucher.ID + " and ver=" + voucher.Ver;
 
-            num = Pub.Lite.Update(str);
+            num = Pub.Lite.UpdateT(str, conn, tr);
             if (num < 1)
             {
+                tr.Rollback();
                 return "过账失败";
             }
+            tr.Commit();
+            conn.Close();
             return "";
 
         }
@@ -321,7 +335,7 @@ namespace evriNo.Finance
         /// Adds one voucher line's amount into the balance row for its tenant, year, period,
         /// account, detail and currency. The row is created first if it does not exist yet.
         /// </summary>
-        public static string VchPostUpdate(peltaNor.Finance.Voucher voucher, peltaNor.Finance.Vouchermx vouchermx, int CurrencyID)
+        public static string VchPostUpdate(SQLiteConnection conn, SQLiteTransaction tr, peltaNor.Finance.Voucher voucher, peltaNor.Finance.Vouchermx vouchermx, int CurrencyID)
         {
             // Inserts a zeroed row only when none exists, so the update below always has a row to
             // hit. Running it a second time inserts nothing.
@@ -331,7 +345,7 @@ namespace evriNo.Finance
             str = str + " where not exists(select * from fin_balance where tid=" + Pub.TID + " and Year=" + voucher.Year + " and Period=" + voucher.Period +
                 " and AccountID=" + vouchermx.AccountID + " and DetailID=" + vouchermx.DetailID + " and CurrencyID=" + CurrencyID + ")";
 
-            int num = Pub.Lite.Update(str);
+            int num = Pub.Lite.UpdateT(str, conn, tr);
 
 
             // DC 1 is treated as debit, and every other value is treated as credit. The period
@@ -349,7 +363,7 @@ namespace evriNo.Finance
             }
             // Zero affected rows means the balance row was neither found nor created, so the line
             // is reported as a failed posting.
-            num = Pub.Lite.Update(str);
+            num = Pub.Lite.UpdateT(str, conn, tr);
             if (num < 1)
             {
                 return "过账失败";
@@ -366,7 +380,7 @@ namespace evriNo.Finance
 
             str += " set t1.EndBalance=t1.BeginBalance+t1.Debit-t1.Credit";
 
-            Pub.Lite.Update(str);
+            Pub.Lite.UpdateT(str, conn, tr);
 
 
             return "";
