@@ -87,7 +87,7 @@ namespace evriNo.Jxc
 
                 // Lines with a nonzero FSign count with their sign: positive for receipts,
                 // negative for issues.
-                ssql = @"select ifnull(sum(FSign*FQty),0) Qty,ifnull(sum(FSign*FAmount),0) Amt 
+                ssql = @"select ifnull(sum(FSign*Qty),0) Qty,ifnull(sum(FSign*Amount),0) Amt 
 		        from jxc_stockbill t1 left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid
 		        left join bas_WlItem t4 on t2.WlID=t4.ID and t1.tid=t4.tid
 		        left join bas_stock t5 on t2.StockID=t5.ID and t1.tid=t5.tid
@@ -116,7 +116,7 @@ namespace evriNo.Jxc
 
                 // Lines with FSign = 0 move stock between locations. This query takes them out at
                 // the source stock and place.
-                ssql = @"select ifnull(sum(FQty),0) Qty,ifnull(sum(FAmount),0) Amt 
+                ssql = @"select ifnull(sum(Qty),0) Qty,ifnull(sum(Amount),0) Amt 
 		        from jxc_stockbill t1 left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid 
 		        left join bas_WlItem t4 on t2.WlID=t4.ID and t1.tid=t4.tid
 		        left join bas_stock t5 on t2.StockID=t5.ID and t1.tid=t5.tid 
@@ -140,7 +140,7 @@ namespace evriNo.Jxc
                 // This query adds the same FSign = 0 lines back at the destination, Stock2ID and
                 // SP2ID. That way, the range filters decide which side of the move falls inside
                 // the selection.
-                ssql = @"select ifnull(sum(FQty),0) Qty,ifnull(sum(FAmount),0) Amt from jxc_stockbill t1 
+                ssql = @"select ifnull(sum(Qty),0) Qty,ifnull(sum(Amount),0) Amt from jxc_stockbill t1 
 			    left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid 
 			    left join bas_WlItem t4 on t2.WlID=t4.ID and t1.tid=t4.tid
 			    left join bas_stock t5 on t2.Stock2ID=t5.ID and t1.tid=t5.tid

@@ -78,9 +78,9 @@ namespace evriNo.Jxc
 
                 string qc = st.ToString("yyyy-MM-dd");
 
-                // Signed lines add FSign*FQty, so receipts and issues net out. FSign 0 lines are
+                // Signed lines add FSign*Qty, so receipts and issues net out. FSign 0 lines are
                 // transfers, handled by the next two queries.
-                strSql = @"select ifnull(sum(FSign*FQty),0) Qty,ifnull(sum(FSign*Amount),0) Amt from jxc_stockbill t1 
+                strSql = @"select ifnull(sum(FSign*Qty),0) Qty,ifnull(sum(FSign*Amount),0) Amt from jxc_stockbill t1 
 			    left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid
 			    left join bas_unit t3 on t2.FAuxUnitID=t3.ID and t1.tid=t3.tid
 			    left join bas_WlItem t4 on t2.FWlID=t4.ID and t1.tid=t4.tid
@@ -117,7 +117,7 @@ namespace evriNo.Jxc
                 damt += Convert.ToDecimal(dr["Amt"]);
 
                 //先获取期初到当月1号之前的物料收发的迁移流出部份（不包括当月）
-                strSql = @"select ifnull(sum(FQty),0) Qty,ifnull(sum(Amount),0) Amt from jxc_stockbill t1 
+                strSql = @"select ifnull(sum(Qty),0) Qty,ifnull(sum(Amount),0) Amt from jxc_stockbill t1 
 			    left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid
 			    left join bas_unit t3 on t2.FAuxUnitID=t3.ID and t1.tid=t3.tid
 			    left join bas_WlItem t4 on t2.FWlID=t4.ID and t1.tid=t4.tid
@@ -154,7 +154,7 @@ namespace evriNo.Jxc
                 damt -= Convert.ToDecimal(dr["Amt"]);
 
                 //先获取期初到当月1号之前的物料收发的迁移流动部份（不包括当月）
-                strSql = @"select ifnull(sum(FQty),0) Qty,ifnull(sum(Amount),0) Amt from jxc_stockbill t1 
+                strSql = @"select ifnull(sum(Qty),0) Qty,ifnull(sum(Amount),0) Amt from jxc_stockbill t1 
 			    left join jxc_stockbillMx t2 on t1.ID=t2.PID and t1.tid=t2.tid
 			    left join bas_unit t3 on t2.FAuxUnitID=t3.ID and t1.tid=t3.tid
 			    left join bas_WlItem t4 on t2.FWlID=t4.ID and t1.tid=t4.tid
