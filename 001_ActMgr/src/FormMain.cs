@@ -245,6 +245,9 @@ namespace ActMgr
             proc.StartInfo.RedirectStandardInput = true;
             proc.StartInfo.RedirectStandardError = true;
             proc.Start();
+            // Both pipes are drained while the batch runs, so a full pipe cannot stall it.
+            proc.BeginOutputReadLine();
+            string err = proc.StandardError.ReadToEnd();
             proc.WaitForExit();
             // Only exit code 0 from back.bat counts as success. After that, BackupAt returns "" on
             // success or a message to show.
@@ -261,7 +264,6 @@ namespace ActMgr
             }
             else
             {
-                string err = proc.StandardError.ReadToEnd();
                 // Environment.NewLine is removed first, then any lone "\n", so the error text
                 // shows as a single line.
                 err = err.ToString().Replace(Environment.NewLine, string.Empty);
@@ -281,7 +283,7 @@ namespace ActMgr
             string backupFile = yUtil.Kernel.IniReadValue("Backup", "BackupPath", yPub.Pub.iniFile) + "backup_" + dbf + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".sql";
 
             string fileName = toolPath + "mysqldump.exe";
-            string arguments2 = "--host " + host + " --port " + port + " --databases " + dbf + " -u" + user + " -p --lock-all-tables --flush-logs --compact  >" + backupFile;
+            string arguments2 = "--host " + host + " --port " + port + " --databases " + dbf + " -u" + user + " -p --lock-all-tables --flush-logs --compact";
             try
             {
                 using (Process p = new Process())
@@ -297,11 +299,15 @@ namespace ActMgr
                     // The password is written to standard input after Start, in answer to the bare
                     // -p option.
                     p.StandardInput.WriteLine(key);
+                    // The dump on standard output is written to the backup file while error output
+                    // is read alongside, so neither pipe fills and stalls the tool.
+                    var errRead = p.StandardError.ReadToEndAsync();
+                    using (var fs = System.IO.File.Create(backupFile)) p.StandardOutput.BaseStream.CopyTo(fs);
                     p.WaitForExit();
                     if (p.ExitCode != 0)
                     {
                         //截取输出流
-                        string err = p.StandardError.ReadToEnd();
+                        string err = errRead.Result;
                         err = err.ToString().Replace(Environment.NewLine, string.Empty);
                         err = err.ToString().Replace("\n", string.Empty);
                         MessageBox.Show(err.ToString(), "提示");
