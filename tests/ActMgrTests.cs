@@ -159,6 +159,23 @@ namespace Tests
         }
 
         [Fact]
+        public void DumpBackupWritesTheWholeDumpToTheFile()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dump" + Guid.NewGuid().ToString("N")) + "/", ini = Pub.iniFile;
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "mysqldump.exe", "#!/bin/sh\nread key\nhead -c 200000 /dev/zero | tr '\\0' x\n");
+            Process.Start("chmod", "+x " + dir + "mysqldump.exe").WaitForExit();
+            File.WriteAllText(dir + "xSet.INI", "[Backup]\nToolPath=" + dir + "\nBackupPath=" + dir + "\nDbf=d\nKey=k\n");
+            Pub.iniFile = dir + "xSet.INI";
+            var f = Shown();
+            Assert.Equal(new[] { "p.ExitCode == 0" }, TestDb.Boxes(() => TestDb.Click(f, "toolBackup_Click2")));
+            Assert.Equal(200000, new FileInfo(Directory.GetFiles(dir, "backup_d_*.sql").Single()).Length);
+            f.Dispose();
+            Pub.iniFile = ini;
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
         public void Restore()
         {
             File.WriteAllText(Path.Combine(bin, "data.bak", "r.bak"), "r");
@@ -203,6 +220,9 @@ namespace Tests
             Assert.Equal("", Act.UserResetKey(id, "654321"));
             Assert.Equal("", Act.UserModifyKey(id, "654321", "abc"));
             Assert.True(branoNo.User.CheckUserActMgr("u1", "abc", ""));
+            Pub.TID = 0;   // 账套管理的用户不属任何账套，密码在注册库
+            Assert.Equal("", branoNo.System.User.ModifyKey(id, "abc", "def"));
+            Assert.True(branoNo.User.CheckUserActMgr("u1", "def", ""));
         }
 
         [Fact]

@@ -73,6 +73,14 @@ namespace Tests
             f.Show();
             Assert.Equal("2", TestDb.Get<Label>(f, "labelRecNum").Text);   // 卡片与合计行
             Assert.Equal("ZC001", TestDb.Get<DataGridView>(f, "dataGridView1")["ColCode", 0].Value);
+
+            // 禁用、启用的是所选卡片，不是同 ID 的币别
+            using (new XBasUi()) TestDb.Click(f, "toolDisable_Click");
+            Assert.Equal(-1, branoNo.Asset.Card.Get(1).FStatus);
+            Assert.Equal(1, Pub.Lite.GetInt("select FStatus from bas_currency where ID=1"));
+            TestDb.Get<DataGridView>(f, "dataGridView1").CurrentCell = TestDb.Get<DataGridView>(f, "dataGridView1")["ColCode", 0];
+            using (new XBasUi()) TestDb.Click(f, "toolEnable_Click");
+            Assert.Equal(1, branoNo.Asset.Card.Get(1).FStatus);
             f.Close();
         }
 
@@ -187,6 +195,20 @@ namespace Tests
             Pub.Lite.Update("update asset_card set LeiJiZheJiu=8000,JinZhi=0");
             Assert.Equal("", branoNo.Asset.Card.CleanVchMake(id));
             Assert.Equal("ZC001", branoNo.Asset.Card.List(new System.Collections.Generic.Dictionary<string, string> { { "Clean", "1" } })[0].Code);
+        }
+
+        [Fact]
+        public void DoubleDecliningNeverChargesMoreThanTheCardHolds()
+        {
+            TestDb.Fresh();
+            NewCard();
+            Pub.Lite.Update("update asset_card set MethodID=3, FStatus=100, CreateAt='2026-01-01', RecordDate='2026-01-01'");
+            for (int m = 1; m <= 60; m++)
+            {
+                Assert.Equal("", branoNo.Asset.Depreciation.Generate(2026 + m / 12, m % 12 + 1));
+            }
+            Assert.Equal(0, Pub.Lite.GetInt("select count(1) from asset_depreciation where Amt<=0"));
+            Assert.Equal(8000M, Pub.Lite.GetDecimal("select sum(Amt) from asset_depreciation"));
         }
 
         static AssetWorkloadEdit Workload(string mode, int id)
